@@ -1,0 +1,8 @@
+namespace IntelliLock.Licensing;
+
+internal enum LicenseLocation
+{
+	Inbuilt,
+	ExternalAssembly,
+	HDD
+}

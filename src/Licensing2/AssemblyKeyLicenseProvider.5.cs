@@ -1,0 +1,15 @@
+using System.ComponentModel;
+
+namespace Licensing2
+{
+  [DesignTimeVisible(false)]
+  internal partial class AssemblyKeyLicenseProvider : LicenseProvider
+  {
+    private partial class BigNumber
+    {
+      private sealed partial class PublicKeyCheck
+      {
+      }
+    }
+  }
+}
