@@ -14,3 +14,6 @@ using System.Runtime.CompilerServices;
 
 [assembly: AssemblyVersion("2.0.0.0")]
 [assembly: AssemblyFileVersion("2.0.0.0")]
+
+[assembly: InternalsVisibleTo("Automation.Core.Tests")]
+[assembly: InternalsVisibleTo("Automation.Core.Example")]

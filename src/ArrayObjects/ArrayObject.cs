@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Security;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Scripting;
 #endregion
 

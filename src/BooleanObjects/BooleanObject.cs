@@ -6,7 +6,7 @@ using Automation.Core.BaseObjects;
 using System.Xml;
 
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Licensing2;
 using Scripting;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.ComponentModel;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 
 namespace CommandFormatting

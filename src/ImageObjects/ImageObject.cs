@@ -1,4 +1,4 @@
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Scripting;
 using Automation.Core.BaseObjects;
 using System.Xml;

@@ -62,19 +62,19 @@ internal class LicenseActions
 
 	public LicenseActions()
 	{
-		ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+		ComponentUtils.Initializer.Initialize();
 	}
 
 	static LicenseActions()
 	{
-		if (StringLookup.StringTable.eKU2a36Dl(Convert.ToBase64String(typeof(LicenseActions).Assembly.GetName().GetPublicKeyToken()), "eK1FrmCACN") != "mdyC0Wq/R2s583i+EZFjhFHPGvuJD0nstd+yU6bUJ6I=")
+		if (StringLookup.StringTable.ComputeHash(Convert.ToBase64String(typeof(LicenseActions).Assembly.GetName().GetPublicKeyToken()), "eK1FrmCACN") != "mdyC0Wq/R2s583i+EZFjhFHPGvuJD0nstd+yU6bUJ6I=")
 		{
 			while (true)
 			{
-				StringLookup.StringTable.ce4DmfsmSrOT856tDgfrkMb();
+				StringLookup.StringTable.Terminate();
 			}
 		}
-		ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+		ComponentUtils.Initializer.Initialize();
 		LicenseReport = "";
 	}
 }

@@ -33,7 +33,7 @@ internal class LicenseContextHolder
 		try
 		{
 			LicenseContext currentContext = LicenseManager.CurrentContext;
-			currentContext?.SetSavedLicenseKey(Type.GetTypeFromHandle(TypeHandleResolver.TypeHandles.e53w34m968awCm9P85taUZe(33554578)), Convert.ToBase64String(e));
+			currentContext?.SetSavedLicenseKey(Type.GetTypeFromHandle(TypeHandleResolver.TypeHandles.ResolveTypeHandle(33554578)), Convert.ToBase64String(e));
 		}
 		catch
 		{
@@ -80,19 +80,19 @@ internal class LicenseContextHolder
 
 	public LicenseContextHolder()
 	{
-		ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+		ComponentUtils.Initializer.Initialize();
 	}
 
 	static LicenseContextHolder()
 	{
-		if (StringLookup.StringTable.eKU2a36Dl(Convert.ToBase64String(typeof(LicenseContextHolder).Assembly.GetName().GetPublicKeyToken()), "e2XFslGcdQ") != "3Bvcyz/U8ftbUlftQEB4BD+/7xKh2c7WvMO1KEPprx0=")
+		if (StringLookup.StringTable.ComputeHash(Convert.ToBase64String(typeof(LicenseContextHolder).Assembly.GetName().GetPublicKeyToken()), "e2XFslGcdQ") != "3Bvcyz/U8ftbUlftQEB4BD+/7xKh2c7WvMO1KEPprx0=")
 		{
 			while (true)
 			{
-				StringLookup.StringTable.ce4DmfsmSrOT856tDgfrkMb();
+				StringLookup.StringTable.Terminate();
 			}
 		}
-		ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+		ComponentUtils.Initializer.Initialize();
 		currentState = new erHL4fqVQra1N7Dm5Lt.LicenseState();
 		LicenseChecked = false;
 	}

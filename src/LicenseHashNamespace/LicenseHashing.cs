@@ -38,19 +38,19 @@ internal class LicenseHashing
 
 	public LicenseHashing()
 	{
-		ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+		ComponentUtils.Initializer.Initialize();
 	}
 
 	static LicenseHashing()
 	{
-		if (StringLookup.StringTable.eKU2a36Dl(Convert.ToBase64String(typeof(LicenseHashing).Assembly.GetName().GetPublicKeyToken()), "esCFi7FR7G") != "aIP7dJYwJsE4kAJc7xBepWH2cTwyA0kWrPbMnHDhA4g=")
+		if (StringLookup.StringTable.ComputeHash(Convert.ToBase64String(typeof(LicenseHashing).Assembly.GetName().GetPublicKeyToken()), "esCFi7FR7G") != "aIP7dJYwJsE4kAJc7xBepWH2cTwyA0kWrPbMnHDhA4g=")
 		{
 			while (true)
 			{
-				StringLookup.StringTable.ce4DmfsmSrOT856tDgfrkMb();
+				StringLookup.StringTable.Terminate();
 			}
 		}
-		ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+		ComponentUtils.Initializer.Initialize();
 		HashResult = new byte[0];
 	}
 }

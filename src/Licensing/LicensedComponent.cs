@@ -13,17 +13,17 @@ namespace Licensing
 
         static LicensedComponent()
         {
-            if (StringLookup.StringTable.eKU2a36Dl(Convert.ToBase64String(typeof(LicensedComponent).Assembly.GetName().GetPublicKeyToken()), "ekmGBhdqq") != "fNwehLCyyW1+eDfeA6W3EQKC+GFuTBj5Xt/BIQbxxdo=")
+            if (StringLookup.StringTable.ComputeHash(Convert.ToBase64String(typeof(LicensedComponent).Assembly.GetName().GetPublicKeyToken()), "ekmGBhdqq") != "fNwehLCyyW1+eDfeA6W3EQKC+GFuTBj5Xt/BIQbxxdo=")
             {
                 while (true)
-                    StringLookup.StringTable.ce4DmfsmSrOT856tDgfrkMb();
+                    StringLookup.StringTable.Terminate();
             }
             LicenseManager.Validate(typeof(LicensedComponent));
         }
 
         public LicensedComponent()
         {
-            ComponentUtils.Initializer.SLV0fFIsptsZtjvFft17();
+            ComponentUtils.Initializer.Initialize();
         }
     }
 }

@@ -2,7 +2,6 @@ using System.ComponentModel;
 
 namespace Licensing2
 {
-  [DesignTimeVisible(false)]
   internal partial class AssemblyKeyLicenseProvider : LicenseProvider
   {
     private partial class BigNumber

@@ -2,7 +2,7 @@ using CommandModels;
 using XmlConfig;
 using Licensing2;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System;
 using System.ComponentModel;
 using System.Xml;

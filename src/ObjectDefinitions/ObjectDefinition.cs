@@ -11,7 +11,7 @@ using System.Management;
 using Automation.Core;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Xml.Actions;
 using Licensing2;
 using Validation;

@@ -1,6 +1,6 @@
 namespace Options
 {
-    using Automation.Core.Shared.Enums;
+    using static Automation.Core.Shared.Enums;
     using System.Windows.Forms;
     internal class OptionItem
     {

@@ -10,7 +10,7 @@ namespace ParameterResolution
     {
         static ParameterResolver()
         {
-            LicenseManager.Validate(Type.GetTypeFromHandle(TypeHandleResolver.TypeHandles.e53w34m968awCm9P85taUZe(33554513)));
+            LicenseManager.Validate(Type.GetTypeFromHandle(TypeHandleResolver.TypeHandles.ResolveTypeHandle(33554513)));
         }
 
         public string ResolveParameterValue(string e, string p, Automation.Core.TaskModel.CommandModel.ParameterModel.ParameterCollection ai)

@@ -3,7 +3,7 @@ namespace PointElements
     using Scripting;
     using StringLookup;
     using Automation.Core.Shared;
-    using Automation.Core.Shared.Enums;
+    using static Automation.Core.Shared.Enums;
     using System;
     using System.Text.RegularExpressions;
     using System.Drawing;

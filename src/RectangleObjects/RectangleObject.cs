@@ -4,7 +4,7 @@ using System.Xml;
 using System.Drawing;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 namespace RectangleObjects

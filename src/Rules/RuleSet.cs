@@ -1,7 +1,7 @@
 namespace Rules
 {
     using System;
-    using Automation.Core.Shared.Enums;
+    using static Automation.Core.Shared.Enums;
     using System.Xml;
     using System.Collections.Generic;
     using System.Text;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Licensing2;
 using Scripting;
 using StringLookup;

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Xml;
 
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.BaseObjects;
 using Licensing2;
 using Scripting;

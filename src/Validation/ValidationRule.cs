@@ -1,7 +1,7 @@
 namespace Validation
 {
     using System;
-    using Automation.Core.Shared.Enums;
+    using static Automation.Core.Shared.Enums;
     using System.Xml;
     using System.Text;
     using System.Windows.Forms;

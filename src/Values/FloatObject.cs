@@ -1,7 +1,7 @@
 namespace Values {
 	using Automation.Core.BaseObjects;
 	using Automation.Core.Shared;
-	using Automation.Core.Shared.Enums;
+	using static Automation.Core.Shared.Enums;
 	using System;
 	using System.Xml;
 	using Scripting;

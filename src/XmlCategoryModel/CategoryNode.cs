@@ -8,7 +8,7 @@ using GroupNodes;
 using CommandModels;
 using Licensing2;
 using XmlConfig;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 namespace XmlCategoryModel {
 
@@ -56,6 +56,10 @@ namespace XmlCategoryModel {
         internal RuleSet Parent {
             get { return parent; }
             set { parent = value; }
+        }
+
+        internal void SetOwner(RuleSet owner) {
+            parent = owner;
         }
 
         public CategoryNode(string parentIndex) {

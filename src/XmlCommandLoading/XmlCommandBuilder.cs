@@ -11,6 +11,8 @@ namespace XmlCommandLoading {
 		private string namePrefix;
 		private string result;
 		private int depth;
+		private string objectName;
+		private string fullName;
 		#endregion
 
 		#region Constructor
@@ -44,6 +46,14 @@ namespace XmlCommandLoading {
 		public int Depth {
 			get { return depth; }
 			set { depth = value; }
+		}
+		internal string ObjectName {
+			get { return objectName; }
+			set { objectName = value; }
+		}
+		internal string FullName {
+			get { return fullName; }
+			set { fullName = value; }
 		}
 		#endregion
 

@@ -5,7 +5,7 @@ namespace XmlCommandSteps
     using CommandModels;
     using XmlConfig;
     using Automation.Core.Shared;
-    using Automation.Core.Shared.Enums;
+    using static Automation.Core.Shared.Enums;
     using System;
     using System.Text;
     using System.Linq;

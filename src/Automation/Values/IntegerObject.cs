@@ -1,5 +1,5 @@
 using Automation.Core.BaseObjects;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System;
 using System.ComponentModel;
 using System.Text;

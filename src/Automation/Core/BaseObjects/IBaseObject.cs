@@ -1,4 +1,4 @@
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 namespace Automation.Core.BaseObjects;
 

@@ -309,6 +309,13 @@ namespace Automation.Core.Shared
 
         #endregion Command Attribs
 
+        #region Command Types
+        public enum CommandTypes
+        {
+            FileSystem
+        }
+        #endregion Command Types
+
         #region Core Errors
 
         internal enum CoreErrors
@@ -326,6 +333,12 @@ namespace Automation.Core.Shared
             /// </summary>
             [LabelAttribute("Invalid script manager object provided!")]
             InvalidScriptManagerObject,
+            [LabelAttribute("Invalid parameter: ")]
+            InvalidParameter,
+            [LabelAttribute("Could not initialise all members of ")]
+            BaseFormatAllMemberInit,
+            [LabelAttribute(", reason: ")]
+            ReasonAndReasonInfo,
             #endregion Errors
         }
 
@@ -488,7 +501,8 @@ namespace Automation.Core.Shared
             /// <summary>
             /// Integration Pack edition
             /// </summary>
-            PI
+            PI,
+            Retail
         }
 
         #endregion ProductTypes

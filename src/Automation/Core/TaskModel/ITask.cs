@@ -1,6 +1,6 @@
 using System.Drawing;
 using Automation.Core.CommonFiles.Avatar;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.TaskModel.PropertiesModel;
 using Automation.Core.TaskModel.VariableModel;
 using Automation.Core.TaskModel.WindowModel;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Automation.Core.BaseObjects;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 namespace Automation.Core.TaskModel.CommandModel.ParameterModel;
 

@@ -1,0 +1,10 @@
+using System.Xml;
+
+namespace Automation.Core.BaseXML
+{
+    internal static class XMLMap
+    {
+        /// <summary>The command catalogue; its root is handed to RuleSet.LoadRules and REF nodes resolve in it.</summary>
+        internal static XmlDocument e790oIFnm = new XmlDocument { XmlResolver = null };
+    }
+}

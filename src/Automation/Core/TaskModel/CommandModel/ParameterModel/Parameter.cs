@@ -1,0 +1,8 @@
+namespace Automation.Core.TaskModel.CommandModel.ParameterModel;
+
+public class Parameter
+{
+	public string Name { get; set; }
+
+	public object Value { get; set; }
+}
