@@ -63,6 +63,9 @@ namespace Automation.Core.Tests
             Assert.Equal(new Rectangle(5, 6, 7, 8), RectangleObject.Parse("5, 6,7,8").Value);
             Assert.ThrowsAny<Exception>(() => RectangleObject.Parse("{1,2,3}"));
             Assert.ThrowsAny<Exception>(() => RectangleObject.Parse("{1,2,x,4}"));
+            TaskXmlFile file = NewFile(out XmlNode node);
+            new RectangleObject(new Rectangle(1, -2, 3, 4)).WriteToXml(file, node);
+            Assert.Equal(new Rectangle(1, -2, 3, 4), RectangleObject.Parse(node.InnerText).Value);
         }
 
         [Fact]
@@ -74,8 +77,13 @@ namespace Automation.Core.Tests
             ArrayObject back = ArrayObject.FromXml(root.FirstChild.OuterXml);
             Assert.Equal(values, (string[,])back.Value);
             Assert.Equal("[Array:[[a][]][[c][d]][[][f]]]", back.ConvertToString());
-            Assert.Null(ArrayObject.FromXml("<broken").Value);
+            Assert.ThrowsAny<Exception>(() => ArrayObject.FromXml("<broken"));
             Assert.Equal("InvalidScriptManagerObject", back.WriteToXml(null, root));
+            ArrayObject column = new ArrayObject(new[] { "x", "y" });
+            Assert.Equal("[Array:[[x]][[y]]]", column.ConvertToString());
+            file = NewFile(out root);
+            Assert.Equal("", column.WriteToXml(file, root));
+            Assert.Equal(new[,] { { "x" }, { "y" } }, (string[,])ArrayObject.FromXml(root.FirstChild.OuterXml).Value);
         }
 
         [Fact]
@@ -100,7 +108,7 @@ namespace Automation.Core.Tests
             PointObject point = new PointObject(new Point(9, 9));
             Assert.Equal("", point.ParseFromString("(34)"));
             Assert.Equal(new Point(3, 4), point.Value);
-            Assert.Equal("", point.ParseFromString("{X=1,Y=2}"));
+            Assert.NotEqual("", point.ParseFromString("{X=1,Y=2}"));
             Assert.Equal(new Point(3, 4), point.Value);
             Assert.Equal("", point.ParseFromString(null));
         }

@@ -121,7 +121,7 @@ namespace ArrayObjects
             catch (Exception ex)
             {
                 Common.Log("ArrayBaseObject.ReadArrayObjectXML:" + ex.Message);
-
+                throw;
             }
             return arrObject;
         }
@@ -151,7 +151,7 @@ namespace ArrayObjects
                     for (int col = 0; col < maxCols; col++)
                     {
                         //Do not add empty strings. 
-                        if (Convert.ToString(arrObject.GetValue(row, col)).Equals(string.Empty))
+                        if (Convert.ToString(GetCell(row, col)).Equals(string.Empty))
                         {
                             continue;
                         }
@@ -159,7 +159,7 @@ namespace ArrayObjects
                         XmlNode xmlNonBaseNode = xmlUtility.CreateElement(Constants.cArrayBaseObject);
                         xmlUtility.AddAttribute(xmlNonBaseNode, Constants.cRowNo, row.ToString());
                         xmlUtility.AddAttribute(xmlNonBaseNode, Constants.cColNo, col.ToString());
-                        xmlUtility.SetInnerText(xmlNonBaseNode, Convert.ToString(arrObject.GetValue(row, col)));
+                        xmlUtility.SetInnerText(xmlNonBaseNode, Convert.ToString(GetCell(row, col)));
                         xmlUtility.AppendNode(xmlBaseNode, xmlNonBaseNode);
                     }
                 }
@@ -184,6 +184,12 @@ namespace ArrayObjects
             }
         }
 
+        // A one-dimensional array is read as a single column.
+        private object GetCell(int row, int col)
+        {
+            return arrObject.Rank == 1 ? arrObject.GetValue(row) : arrObject.GetValue(row, col);
+        }
+
         /// <summary>
         /// To get the string representation of object
         /// </summary>
@@ -197,10 +203,10 @@ namespace ArrayObjects
                 for (int i = 0; i < arrObject.GetLength(0); i++)
                 {
                     sOut += "[";
-                    for (int j = 0; j < arrObject.GetLength(1); j++)
+                    for (int j = 0; j < GetColumnCount(); j++)
                     {
                         sOut += "[";
-                        sOut += Convert.ToString(arrObject.GetValue(i, j));
+                        sOut += Convert.ToString(GetCell(i, j));
                         sOut += "]";
                     }
                     sOut += "]";

@@ -228,9 +228,9 @@ namespace CommandFormatting
                 else
                 {
                     if (e)
-                        _customOutput = StringLookup.StringTable.eXCZAxhVH(12226) + password + StringLookup.StringTable.eXCZAxhVH(12242) + userName + StringLookup.StringTable.eXCZAxhVH(12276);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(12226) + new string('*', password.Length) + StringLookup.StringTable.eXCZAxhVH(12242) + userName + StringLookup.StringTable.eXCZAxhVH(12276);
                     else
-                        _customOutput = StringLookup.StringTable.eXCZAxhVH(12282) + password + StringLookup.StringTable.eXCZAxhVH(12310) + userName + StringLookup.StringTable.eXCZAxhVH(12324);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(12282) + new string('*', password.Length) + StringLookup.StringTable.eXCZAxhVH(12310) + userName + StringLookup.StringTable.eXCZAxhVH(12324);
                 }
 
                 if (!domain.Equals(StringLookup.StringTable.eXCZAxhVH(12330)) && !e)

@@ -173,7 +173,7 @@ namespace ObjectDefinitions
                                 return "Error loading table values for " + this.name + " (" + this.lastError;
                             if (this.GetSwitches() == null)
                                 this.SetSwitches(new List<XmlActionNode>());
-                            if (varTableValue.GetValue().ToLower().Equals(this.defaultValue))
+                            if (varTableValue.GetValue().ToLower().Equals(this.defaultValue.ToLower()))
                                 this.currentValue = varTableValue.GetText();
                             this.GetSwitches().Add(varTableValue);
                         }

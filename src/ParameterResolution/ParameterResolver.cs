@@ -427,7 +427,7 @@ namespace ParameterResolution
             }
             else if (e == Text(33662))
             {
-                if (p.Equals(Text(42498)) && ai != null && HasValue(ai, 42526))
+                if (p == Text(42498) && ai != null && HasValue(ai, 42526))
                 {
                     string[] aj = new string[] { Text(42536), Text(42550), Text(42572), Text(42608), Text(42642), Text(42670), Text(42698), Text(42732), Text(42764), Text(42794), Text(42838), Text(42884), Text(42910), Text(42928), Text(42966), Text(43004), Text(43042), Text(43078), Text(43110), Text(43140), Text(43166), Text(43182), Text(43208) };
                     int ak = 0;

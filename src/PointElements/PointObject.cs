@@ -58,6 +58,8 @@ namespace PointElements
                 p = p.Where(IsNotBlank).ToArray();
                 if (p.Length == 2)
                     point = new Point(int.Parse(p[0]), int.Parse(p[1]));
+                else
+                    return CoreErrors.InvalidDataSupplied.ToString();
                 return "";
             }
             catch (Exception ex)

@@ -62,7 +62,7 @@ namespace RectangleObjects
                 try
                 {
                     string[] parts = Regex.Split(text, ",");
-                    parts = parts.Where(t => t.Trim().Length > 0).ToArray();
+                    parts = parts.Where(t => t.Trim().Length > 0).Select(t => t.Substring(t.IndexOf('=') + 1)).ToArray();
                     if (parts.Length == 4)
                     {
                         result.rectangle = new Rectangle(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), int.Parse(parts[3]));

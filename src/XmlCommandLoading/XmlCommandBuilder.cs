@@ -71,7 +71,7 @@ namespace XmlCommandLoading {
 					System.Xml.XmlNode definitionNode;
 					Automation.Core.Shared.Enums.CertificateTypes parsedType;
 					if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49354))) {
-						XmlCategoryModel.CategoryNode.lookupCache.Add(scope, Target);
+						XmlCategoryModel.CategoryNode.lookupCache[scope] = Target;
 						targetNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49368) + Target + StringLookup.StringTable.eXCZAxhVH(49396));
 						definitionNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49404) + Target + StringLookup.StringTable.eXCZAxhVH(49448));
 						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49458)].Value)) {
