@@ -14,9 +14,9 @@ namespace Automation.Core.Example
             Console.WriteLine("Encrypted: " + cipher);
             Console.WriteLine("Decrypted: " + SecurityManager.Decrypt(cipher));
 
-            XMLMap.e790oIFnm.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml"));
+            XMLMap.Catalogue.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml"));
             RuleSet rules = new RuleSet();
-            string result = rules.LoadRules(XMLMap.e790oIFnm.DocumentElement);
+            string result = rules.LoadRules(XMLMap.Catalogue.DocumentElement);
             Console.WriteLine("Catalogue load: " + (result.Length == 0 ? "loaded" : result));
         }
     }

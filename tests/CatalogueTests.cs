@@ -41,9 +41,9 @@ namespace Automation.Core.Tests
 
         private static RuleSet Load(string xml, out string error)
         {
-            XMLMap.e790oIFnm.LoadXml(xml);
+            XMLMap.Catalogue.LoadXml(xml);
             RuleSet rules = new RuleSet();
-            error = rules.LoadRules(XMLMap.e790oIFnm.DocumentElement);
+            error = rules.LoadRules(XMLMap.Catalogue.DocumentElement);
             return rules;
         }
 

@@ -72,16 +72,16 @@ namespace XmlCommandLoading {
 					Automation.Core.Shared.Enums.CertificateTypes parsedType;
 					if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49354))) {
 						XmlCategoryModel.CategoryNode.lookupCache[scope] = Target;
-						targetNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49368) + Target + StringLookup.StringTable.eXCZAxhVH(49396));
-						definitionNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49404) + Target + StringLookup.StringTable.eXCZAxhVH(49448));
+						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49368) + Target + StringLookup.StringTable.eXCZAxhVH(49396));
+						definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49404) + Target + StringLookup.StringTable.eXCZAxhVH(49448));
 						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49458)].Value)) {
 							parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49468)].Value);
 							certificateType = parsedType;
 						}
 					}
 					else if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49478))) {
-						targetNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49488) + Target + StringLookup.StringTable.eXCZAxhVH(49516));
-						definitionNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49524) + Target + StringLookup.StringTable.eXCZAxhVH(49576));
+						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49488) + Target + StringLookup.StringTable.eXCZAxhVH(49516));
+						definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49524) + Target + StringLookup.StringTable.eXCZAxhVH(49576));
 						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49586)].Value)) {
 							parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49596)].Value);
 							certificateType = parsedType;
@@ -149,8 +149,8 @@ namespace XmlCommandLoading {
 				NodeType = node.Attributes[Automation.Core.Shared.Enums.BaseXmlAttribs.TYPE.ToString()].Value;
 				if (Target.Trim().Length > 0) {
 					if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49770))) {
-						targetNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49780) + Target + StringLookup.StringTable.eXCZAxhVH(49808));
-						System.Xml.XmlNode definitionNode = Automation.Core.BaseXML.XMLMap.e790oIFnm.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49816) + Target + StringLookup.StringTable.eXCZAxhVH(49868));
+						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49780) + Target + StringLookup.StringTable.eXCZAxhVH(49808));
+						System.Xml.XmlNode definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49816) + Target + StringLookup.StringTable.eXCZAxhVH(49868));
 						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49878)].Value)) {
 							Automation.Core.Shared.Enums.CertificateTypes parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49888)].Value);
 							certificateType = parsedType;
