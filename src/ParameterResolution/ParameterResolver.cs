@@ -479,7 +479,7 @@ namespace ParameterResolution
 
         private static string Text(int id)
         {
-            return StringLookup.StringTable.eXCZAxhVH(id);
+            return StringLookup.StringTable.GetString(id);
         }
 
         private static bool HasValue(ParameterCollection ai, int keyId)
