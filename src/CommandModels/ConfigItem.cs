@@ -284,16 +284,14 @@ namespace CommandModels
 		public string GetFullPath()
 		{
 			string text = "";
-			bool flag = this.PathSegments != null;
-			if (flag)
+			if (this.PathSegments != null)
 			{
 				string[] array = this.PathSegments.ToArray();
 				for (int num = array.Length - 1; num >= 0; num--)
 				{
 					text = text + array[num] + ".";
 				}
-				bool flag3 = text.EndsWith(".");
-				if (flag3)
+				if (text.EndsWith("."))
 				{
 					text = text.Substring(0, text.Length - 1);
 				}
@@ -339,8 +337,7 @@ namespace CommandModels
 
 		internal string LoadFromXml(XmlNode itemNode, CertificateTypes certificateType)
 		{
-			bool flag = itemNode == null;
-			if (flag)
+			if (itemNode == null)
 			{
 				return CoreErrors.InvalidDataSupplied.ToString();
 			}
@@ -349,8 +346,7 @@ namespace CommandModels
 				this.Name = XmlConfig.XmlSettingsReader.ReadString(itemNode, BaseXmlAttribs.NAM.ToString(), "");
 				this.Caption = XmlConfig.XmlSettingsReader.ReadString(itemNode, BaseXmlAttribs.CAP.ToString(), "");
 				this.Api = XmlConfig.XmlSettingsReader.ReadString(itemNode, BaseXmlAttribs.API.ToString(), "");
-				bool flag2 = this.Api.Trim().Length == 0;
-				if (flag2)
+				if (this.Api.Trim().Length == 0)
 				{
 					this.Api = this.Name;
 				}
@@ -366,21 +362,17 @@ namespace CommandModels
 				this.hookEnabled = XmlConfig.XmlSettingsReader.ReadBool(itemNode, BaseXmlAttribs.HOOK.ToString(), false);
 				this.Certificate = certificateType;
 				this.Visibility = this.GetVisibilityForCertificate();
-				bool flag3 = this.useTemplateAsEventData;
-				if (flag3)
+				if (this.useTemplateAsEventData)
 				{
 					this.EventData = this.CaptionTemplate;
 				}
 				else
 				{
-					bool flag4 = !string.IsNullOrEmpty(this.CaptionTemplate);
-					if (flag4)
+					if (!string.IsNullOrEmpty(this.CaptionTemplate))
 					{
-						bool flag5 = this.CaptionTemplate.Trim().Length > 0;
-						if (flag5)
+						if (this.CaptionTemplate.Trim().Length > 0)
 						{
-							bool flag6 = this.EventData.Trim().Length > 0;
-							if (flag6)
+							if (this.EventData.Trim().Length > 0)
 							{
 								this.EventData = string.Format(this.CaptionTemplate, this.EventData);
 							}
@@ -391,15 +383,13 @@ namespace CommandModels
 						}
 					}
 				}
-				bool flag7 = XmlConfig.XmlSettingsReader.ReadString(itemNode, BaseXmlAttribs.IMGID.ToString(), "None") != "None";
-				if (flag7)
+				if (XmlConfig.XmlSettingsReader.ReadString(itemNode, BaseXmlAttribs.IMGID.ToString(), "None") != "None")
 				{
 					this.ImageId = XmlConfig.XmlSettingsReader.ReadInt(itemNode, BaseXmlAttribs.IMGID.ToString(), 0);
 				}
 				else
 				{
-					bool flag8 = this.ItemIndex != -1;
-					if (flag8)
+					if (this.ItemIndex != -1)
 					{
 						this.ImageId = this.ItemIndex;
 					}
@@ -410,18 +400,15 @@ namespace CommandModels
 				}
 				foreach (XmlNode xmlNode in itemNode.ChildNodes)
 				{
-					bool flag9 = xmlNode.Name.Equals(BaseXmlNodes.PAR.ToString());
-					if (flag9)
+					if (xmlNode.Name.Equals(BaseXmlNodes.PAR.ToString()))
 					{
 						ObjectDefinitions.ObjectDefinition objectDefinition = new ObjectDefinitions.ObjectDefinition();
 						this.workText = objectDefinition.LoadFromXml(xmlNode);
-						bool flag10 = this.workText != "";
-						if (flag10)
+						if (this.workText != "")
 						{
 							return "Error in : eExecute - " + this.Name + Environment.NewLine + "Error:" + this.workText;
 						}
-						bool flag11 = this.Parameters == null;
-						if (flag11)
+						if (this.Parameters == null)
 						{
 							this.Parameters = new List<ObjectDefinitions.ObjectDefinition>();
 						}
@@ -429,15 +416,13 @@ namespace CommandModels
 					}
 					else
 					{
-						bool flag12 = xmlNode.Name.Equals(BaseXmlNodes.REF.ToString());
-						if (flag12)
+						if (xmlNode.Name.Equals(BaseXmlNodes.REF.ToString()))
 						{
 							XmlCommandLoading.XmlCommandBuilder commandBuilder = new XmlCommandLoading.XmlCommandBuilder(this.Path, this.ParentName);
 							commandBuilder.FullName = this.ParentName + "." + this.Name;
 							commandBuilder.Depth = this.ImageId;
 							commandBuilder.NodeType = XmlConfig.XmlSettingsReader.ReadString(xmlNode, BaseXmlAttribs.TYPE.ToString(), "");
-							bool flag13 = commandBuilder.NodeType.ToUpper().Equals(TaskNodes.CMD.ToString().ToUpper());
-							if (flag13)
+							if (commandBuilder.NodeType.ToUpper().Equals(TaskNodes.CMD.ToString().ToUpper()))
 							{
 								this.workText = commandBuilder.ParseReference(xmlNode, this, certificateType);
 							}
@@ -445,27 +430,23 @@ namespace CommandModels
 							{
 								this.workText = commandBuilder.ParseNode(xmlNode, ref this.childItems, certificateType);
 							}
-							bool flag14 = this.workText != "";
-							if (flag14)
+							if (this.workText != "")
 							{
 								return "Error in : eExecute - " + this.Name + Environment.NewLine + "Error:" + this.workText;
 							}
 						}
 						else
 						{
-							bool flag15 = xmlNode.Name.Equals(BaseXmlNodes.REFSWT.ToString());
-							if (flag15)
+							if (xmlNode.Name.Equals(BaseXmlNodes.REFSWT.ToString()))
 							{
-								bool flag16 = !string.IsNullOrEmpty(this.ParentName);
-								if (flag16)
+								if (!string.IsNullOrEmpty(this.ParentName))
 								{
 									XmlCommandSteps.XmlNodeProcessor nodeProcessor = new XmlCommandSteps.XmlNodeProcessor();
 									this.workText = nodeProcessor.CollectParameters(xmlNode, ref this.parameters, this.ParentName.Split(new char[]
 									{
 										'.'
 									})[0]);
-									bool flag17 = this.workText != "";
-									if (flag17)
+									if (this.workText != "")
 									{
 										return "Error in : eExecute - " + this.Name + Environment.NewLine + "Error:" + this.workText;
 									}
@@ -484,15 +465,13 @@ namespace CommandModels
 
 		internal string[] GetExpectedWords()
 		{
-			bool flag = this.ChildItems != null;
 			string[] result;
-			if (flag)
+			if (this.ChildItems != null)
 			{
 				List<string> list = new List<string>();
 				foreach (ConfigItem childItem in this.ChildItems)
 				{
-					bool flag2 = childItem.ExpectedWord != "" && childItem.Enabled && Common.HasVisibility(childItem.Visibility, "TASKTOOLTIP");
-					if (flag2)
+					if (childItem.ExpectedWord != "" && childItem.Enabled && Common.HasVisibility(childItem.Visibility, "TASKTOOLTIP"))
 					{
 						list.Add(childItem.ExpectedWord);
 					}
@@ -509,16 +488,14 @@ namespace CommandModels
 		internal string GetParameterList()
 		{
 			this.workText = "";
-			bool flag = this.Parameters != null;
-			if (flag)
+			if (this.Parameters != null)
 			{
 				foreach (ObjectDefinitions.ObjectDefinition parameter in this.Parameters)
 				{
 					this.AppendDisplayText(parameter);
 				}
 			}
-			bool flag2 = this.workText.Trim().EndsWith(",");
-			if (flag2)
+			if (this.workText.Trim().EndsWith(","))
 			{
 				this.workText = this.workText.Trim().Substring(0, this.workText.Trim().Length - 1);
 			}
@@ -528,16 +505,14 @@ namespace CommandModels
 		internal string GetParameterSummary()
 		{
 			this.workText = "";
-			bool flag = this.Parameters != null;
-			if (flag)
+			if (this.Parameters != null)
 			{
 				foreach (ObjectDefinitions.ObjectDefinition parameter in this.Parameters)
 				{
 					this.AppendScriptLine(parameter);
 				}
 			}
-			bool flag2 = this.workText.Trim().EndsWith(",");
-			if (flag2)
+			if (this.workText.Trim().EndsWith(","))
 			{
 				this.workText = this.workText.Trim().Substring(0, this.workText.Trim().Length - 1);
 			}
@@ -546,21 +521,17 @@ namespace CommandModels
 
 		private void AppendDisplayText(ObjectDefinitions.ObjectDefinition parameter)
 		{
-			bool flag = parameter != null;
-			if (flag)
+			if (parameter != null)
 			{
-				bool flag3 = parameter.GetIsExposed();
-				if (flag3)
+				if (parameter.GetIsExposed())
 				{
 					this.workText = this.workText + parameter.BuildDisplayText() + ",";
 				}
-				bool flag4 = parameter.GetSwitches() != null;
-				if (flag4)
+				if (parameter.GetSwitches() != null)
 				{
 					foreach (Automation.Xml.Actions.XmlActionNode actionNode in parameter.GetSwitches())
 					{
-						bool flag5 = actionNode.GetParameters() != null;
-						if (flag5)
+						if (actionNode.GetParameters() != null)
 						{
 							foreach (ObjectDefinitions.ObjectDefinition childParameter in actionNode.GetParameters())
 							{
@@ -574,21 +545,17 @@ namespace CommandModels
 
 		private void AppendScriptLine(ObjectDefinitions.ObjectDefinition parameter)
 		{
-			bool flag2 = parameter != null;
-			if (flag2)
+			if (parameter != null)
 			{
-				bool flag3 = parameter.GetIsExposed();
-				if (flag3)
+				if (parameter.GetIsExposed())
 				{
 					this.workText = this.workText + parameter.BuildScriptLine() + ",";
 				}
-				bool flag4 = parameter.GetSwitches() != null;
-				if (flag4)
+				if (parameter.GetSwitches() != null)
 				{
 					foreach (Automation.Xml.Actions.XmlActionNode actionNode in parameter.GetSwitches())
 					{
-						bool flag5 = actionNode.GetParameters() != null;
-						if (flag5)
+						if (actionNode.GetParameters() != null)
 						{
 							foreach (ObjectDefinitions.ObjectDefinition childParameter in actionNode.GetParameters())
 							{
@@ -602,14 +569,12 @@ namespace CommandModels
 
 		public ObjectDefinitions.ObjectDefinition FindParameterByName(string parameterName)
 		{
-			bool flag = this.Parameters != null;
-			if (flag)
+			if (this.Parameters != null)
 			{
 				foreach (ObjectDefinitions.ObjectDefinition parameter in this.Parameters)
 				{
 					ObjectDefinitions.ObjectDefinition found = this.FindParameter(parameter, parameterName, false);
-					bool flag2 = found != null;
-					if (flag2)
+					if (found != null)
 					{
 						return found;
 					}
@@ -620,14 +585,12 @@ namespace CommandModels
 
 		public ObjectDefinitions.ObjectDefinition FindParameterByAlias(string parameterName, bool useExposedName)
 		{
-			bool flag = this.Parameters != null;
-			if (flag)
+			if (this.Parameters != null)
 			{
 				foreach (ObjectDefinitions.ObjectDefinition parameter in this.Parameters)
 				{
 					ObjectDefinitions.ObjectDefinition found = this.FindParameter(parameter, parameterName, useExposedName);
-					bool flag2 = found != null;
-					if (flag2)
+					if (found != null)
 					{
 						return found;
 					}
@@ -638,36 +601,30 @@ namespace CommandModels
 
 		private ObjectDefinitions.ObjectDefinition FindParameter(ObjectDefinitions.ObjectDefinition parameter, string parameterName, bool useExposedName)
 		{
-			bool flag = useExposedName;
-			if (flag)
+			if (useExposedName)
 			{
-				bool flag2 = parameter.GetExposedName().ToLower().Equals(parameterName.ToLower());
-				if (flag2)
+				if (parameter.GetExposedName().ToLower().Equals(parameterName.ToLower()))
 				{
 					return parameter.Clone();
 				}
 			}
 			else
 			{
-				bool flag3 = parameter.GetName().ToLower().Equals(parameterName.ToLower());
-				if (flag3)
+				if (parameter.GetName().ToLower().Equals(parameterName.ToLower()))
 				{
 					return parameter.Clone();
 				}
 			}
-			bool flag4 = parameter.GetSwitches() != null;
-			if (flag4)
+			if (parameter.GetSwitches() != null)
 			{
 				foreach (Automation.Xml.Actions.XmlActionNode actionNode in parameter.GetSwitches())
 				{
-					bool flag5 = actionNode.GetParameters() != null;
-					if (flag5)
+					if (actionNode.GetParameters() != null)
 					{
 						foreach (ObjectDefinitions.ObjectDefinition childParameter in actionNode.GetParameters())
 						{
 							ObjectDefinitions.ObjectDefinition found = this.FindParameter(childParameter, parameterName, useExposedName);
-							bool flag6 = found != null;
-							if (flag6)
+							if (found != null)
 							{
 								return found.Clone();
 							}
@@ -680,27 +637,23 @@ namespace CommandModels
 
 		private ObjectDefinitions.ObjectDefinition FindParameterByIndex(ObjectDefinitions.ObjectDefinition parameter, int index)
 		{
-			bool flag = parameter.GetIndex() == index.ToString();
 			ObjectDefinitions.ObjectDefinition result;
-			if (flag)
+			if (parameter.GetIndex() == index.ToString())
 			{
 				result = parameter.Clone();
 			}
 			else
 			{
-				bool flag2 = parameter.GetSwitches() != null;
-				if (flag2)
+				if (parameter.GetSwitches() != null)
 				{
 					foreach (Automation.Xml.Actions.XmlActionNode actionNode in parameter.GetSwitches())
 					{
-						bool flag3 = actionNode.GetParameters() != null;
-						if (flag3)
+						if (actionNode.GetParameters() != null)
 						{
 							foreach (ObjectDefinitions.ObjectDefinition childParameter in actionNode.GetParameters())
 							{
 								ObjectDefinitions.ObjectDefinition found = this.FindParameterByIndex(childParameter, index);
-								bool flag4 = found != null;
-								if (flag4)
+								if (found != null)
 								{
 									return found.Clone();
 								}
@@ -793,22 +746,19 @@ namespace CommandModels
 
 		private ConfigItem FindItemRecursive(ConfigItem item, string parentName, string itemName)
 		{
-			bool flag = item.name.ToLower().Equals(itemName.ToLower()) && item.parentName.ToLower().Equals(parentName.ToLower());
 			ConfigItem result;
-			if (flag)
+			if (item.name.ToLower().Equals(itemName.ToLower()) && item.parentName.ToLower().Equals(parentName.ToLower()))
 			{
 				result = item;
 			}
 			else
 			{
-				bool flag2 = item.childItems != null && item.childItems.Count > 0;
-				if (flag2)
+				if (item.childItems != null && item.childItems.Count > 0)
 				{
 					foreach (ConfigItem childItem in item.childItems)
 					{
 						ConfigItem found = this.FindItemRecursive(childItem, parentName, itemName);
-						bool flag3 = found != null;
-						if (flag3)
+						if (found != null)
 						{
 							return found;
 						}
