@@ -197,7 +197,7 @@ namespace CommandFormatting
         private string BuildLogonLabel(bool e)
         {
             string _customOutput = "";
-            string decrypytedPWD;
+            string maskedPassword;
 
             try
             {
@@ -208,21 +208,21 @@ namespace CommandFormatting
 
                 if (isHashPassword)
                 {
-                    decrypytedPWD = new string('*', password.Length);
+                    maskedPassword = new string('*', password.Length);
                     try
                     {
                         System.Security.Cryptography.MD5 md5hash = System.Security.Cryptography.MD5.Create();
                         byte[] data;
                         data = System.Text.Encoding.Default.GetBytes(password);
                         byte[] result = md5hash.ComputeHash(data);
-                        decrypytedPWD = new string('*', result.Length);
+                        maskedPassword = new string('*', result.Length);
                     }
                     finally
                     {
                         if(e)
-                            _customOutput = StringLookup.StringTable.GetString(12122) + decrypytedPWD + StringLookup.StringTable.GetString(12138) + userName + StringLookup.StringTable.GetString(12172);
+                            _customOutput = StringLookup.StringTable.GetString(12122) + maskedPassword + StringLookup.StringTable.GetString(12138) + userName + StringLookup.StringTable.GetString(12172);
                         else
-                            _customOutput = StringLookup.StringTable.GetString(12178) + decrypytedPWD + StringLookup.StringTable.GetString(12206) + userName + StringLookup.StringTable.GetString(12220);
+                            _customOutput = StringLookup.StringTable.GetString(12178) + maskedPassword + StringLookup.StringTable.GetString(12206) + userName + StringLookup.StringTable.GetString(12220);
                     }
                 }
                 else
@@ -245,7 +245,7 @@ namespace CommandFormatting
 
         private string BuildMessageLabel()
         {
-            string _customOutput_1 = "";
+            string _customOutput = "";
             string displayImage = "";
             string extraMessage = "";
 
@@ -282,28 +282,28 @@ namespace CommandFormatting
                 string commandName = _comm.Name.ToUpper();
                 if (commandName == StringLookup.StringTable.GetString(12628))
                 {
-                    _customOutput_1 = displayImage + StringLookup.StringTable.GetString(12740) + _comm.GetParameter(StringLookup.StringTable.GetString(12770)) +
+                    _customOutput = displayImage + StringLookup.StringTable.GetString(12740) + _comm.GetParameter(StringLookup.StringTable.GetString(12770)) +
                               StringLookup.StringTable.GetString(12798) + _comm.GetParameter(StringLookup.StringTable.GetString(12828)) +
                               StringLookup.StringTable.GetString(12856) + _comm.GetParameter(StringLookup.StringTable.GetString(12874)) +
                               StringLookup.StringTable.GetString(12908) + extraMessage;
                 }
                 else if (commandName == StringLookup.StringTable.GetString(12660))
                 {
-                    _customOutput_1 = displayImage + StringLookup.StringTable.GetString(12946) + _comm.GetParameter(StringLookup.StringTable.GetString(12966)) +
+                    _customOutput = displayImage + StringLookup.StringTable.GetString(12946) + _comm.GetParameter(StringLookup.StringTable.GetString(12966)) +
                               StringLookup.StringTable.GetString(12996) + _comm.GetParameter(StringLookup.StringTable.GetString(13026)) +
                               StringLookup.StringTable.GetString(13052) + _comm.GetParameter(StringLookup.StringTable.GetString(13070)) +
                               StringLookup.StringTable.GetString(13114) + extraMessage;
                 }
                 else if (commandName == StringLookup.StringTable.GetString(12688))
                 {
-                    _customOutput_1 = displayImage + StringLookup.StringTable.GetString(13152) + _comm.GetParameter(StringLookup.StringTable.GetString(13180)) +
+                    _customOutput = displayImage + StringLookup.StringTable.GetString(13152) + _comm.GetParameter(StringLookup.StringTable.GetString(13180)) +
                               StringLookup.StringTable.GetString(13206) + _comm.GetParameter(StringLookup.StringTable.GetString(13236)) +
                               StringLookup.StringTable.GetString(13258) + _comm.GetParameter(StringLookup.StringTable.GetString(13276)) +
                               StringLookup.StringTable.GetString(13320) + extraMessage;
                 }
                 else if (commandName == StringLookup.StringTable.GetString(12716))
                 {
-                    _customOutput_1 = displayImage + StringLookup.StringTable.GetString(13358) + _comm.GetParameter(StringLookup.StringTable.GetString(13378)) +
+                    _customOutput = displayImage + StringLookup.StringTable.GetString(13358) + _comm.GetParameter(StringLookup.StringTable.GetString(13378)) +
                               StringLookup.StringTable.GetString(13402) + _comm.GetParameter(StringLookup.StringTable.GetString(13432)) +
                               StringLookup.StringTable.GetString(13456) + _comm.GetParameter(StringLookup.StringTable.GetString(13474)) +
                               StringLookup.StringTable.GetString(13518) + extraMessage;
@@ -311,29 +311,29 @@ namespace CommandFormatting
             }
             catch
             {
-                return _customOutput_1;
+                return _customOutput;
             }
-            return _customOutput_1;
+            return _customOutput;
         }
 
         private string BuildStoredProcedureLabel()
         {
-            string _customOutput_2 = "";
+            string _customOutput = "";
 
             try
             {
                 string _packName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13556)));
                 string _spName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13574)));
-                string _paraName1 = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13584)));
-                string _direction1 = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13594)));
-                string _conatinerName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13606)));
+                string _paraName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13584)));
+                string _direction = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13594)));
+                string _containerName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13606)));
 
 
                 if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(13618))) == 0)
-                    _customOutput_2 = StringLookup.StringTable.GetString(13634) + _spName + StringLookup.StringTable.GetString(13664);
+                    _customOutput = StringLookup.StringTable.GetString(13634) + _spName + StringLookup.StringTable.GetString(13664);
                 else if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(13674))) == 1)
                 {
-                    _customOutput_2 =
+                    _customOutput =
                         StringLookup.StringTable.GetString(13690) +
                         _spName +
                         StringLookup.StringTable.GetString(13726) +
@@ -341,101 +341,101 @@ namespace CommandFormatting
                         StringLookup.StringTable.GetString(13772);
                 }
 
-                if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13782)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13804)))
-                    _customOutput_2 += StringLookup.StringTable.GetString(13826);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13870)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13892)))
-                    _customOutput_2 += StringLookup.StringTable.GetString(13902);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13944)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13966)))
-                    _customOutput_2 +=  StringLookup.StringTable.GetString(13992);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14064)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14074)))
-                    _customOutput_2 +=  StringLookup.StringTable.GetString(14096);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14152)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14162)))
-                    _customOutput_2 +=  StringLookup.StringTable.GetString(14172);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14214)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14224)))
-                    _customOutput_2 +=  StringLookup.StringTable.GetString(14250);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14310)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14336)))
-                    _customOutput_2 += StringLookup.StringTable.GetString(14358);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14430)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14456)))
-                    _customOutput_2 +=  StringLookup.StringTable.GetString(14466);
-                else if (_direction1.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14526)) && _conatinerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14552)))
-                    _customOutput_2 +=  StringLookup.StringTable.GetString(14578);
+                if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13782)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13804)))
+                    _customOutput += StringLookup.StringTable.GetString(13826);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13870)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13892)))
+                    _customOutput += StringLookup.StringTable.GetString(13902);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13944)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13966)))
+                    _customOutput +=  StringLookup.StringTable.GetString(13992);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14064)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14074)))
+                    _customOutput +=  StringLookup.StringTable.GetString(14096);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14152)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14162)))
+                    _customOutput +=  StringLookup.StringTable.GetString(14172);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14214)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14224)))
+                    _customOutput +=  StringLookup.StringTable.GetString(14250);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14310)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14336)))
+                    _customOutput += StringLookup.StringTable.GetString(14358);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14430)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14456)))
+                    _customOutput +=  StringLookup.StringTable.GetString(14466);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14526)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14552)))
+                    _customOutput +=  StringLookup.StringTable.GetString(14578);
                 else
-                    _customOutput_2 =
-                            _customOutput_2 +
+                    _customOutput =
+                            _customOutput +
                             StringLookup.StringTable.GetString(14624) +
-                            _direction1 +
+                            _direction +
                             StringLookup.StringTable.GetString(14644) +
-                            _conatinerName +
+                            _containerName +
                             StringLookup.StringTable.GetString(14656);
                 if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(14662))) == 0)
-                    _customOutput_2 = _customOutput_2 + StringLookup.StringTable.GetString(14678) + _paraName1 + StringLookup.StringTable.GetString(14712);
-                _customOutput_2 = _customOutput_2 + StringLookup.StringTable.GetString(14718) + _packName;
+                    _customOutput = _customOutput + StringLookup.StringTable.GetString(14678) + _paraName + StringLookup.StringTable.GetString(14712);
+                _customOutput = _customOutput + StringLookup.StringTable.GetString(14718) + _packName;
             }
             catch
             {
-                return _customOutput_2;
+                return _customOutput;
             }
-            return _customOutput_2;
+            return _customOutput;
         }
 
         private string BuildScheduleLabel()
         {
-            string _customOutput_3 = "";
-            string displayImage1 = "";
-            string extraMessage1 = "";
+            string _customOutput = "";
+            string displayImage = "";
+            string extraMessage = "";
 
             try
             {
                 if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(14744)))
                 {
-                    displayImage1 = StringLookup.StringTable.GetString(14760);
-                    extraMessage1 = StringLookup.StringTable.GetString(14798);
-                    extraMessage1 += (string.Concat(StringLookup.StringTable.GetString(14812) , _comm.GetParameter(StringLookup.StringTable.GetString(14818))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(14830))) != 0) ? StringLookup.StringTable.GetString(14842) + _comm.GetParameter(StringLookup.StringTable.GetString(14872)).ToString() + StringLookup.StringTable.GetString(14884) : "";
+                    displayImage = StringLookup.StringTable.GetString(14760);
+                    extraMessage = StringLookup.StringTable.GetString(14798);
+                    extraMessage += (string.Concat(StringLookup.StringTable.GetString(14812) , _comm.GetParameter(StringLookup.StringTable.GetString(14818))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(14830))) != 0) ? StringLookup.StringTable.GetString(14842) + _comm.GetParameter(StringLookup.StringTable.GetString(14872)).ToString() + StringLookup.StringTable.GetString(14884) : "";
                     _comm.ImageIndex = 12;
                 }
                 else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(14946)))
                 {
-                    displayImage1 = StringLookup.StringTable.GetString(14954);
-                    extraMessage1 = StringLookup.StringTable.GetString(14982);
-                    extraMessage1 += (string.Concat(StringLookup.StringTable.GetString(14996) , _comm.GetParameter(StringLookup.StringTable.GetString(15002))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15014))) != 0) ? StringLookup.StringTable.GetString(15026) + _comm.GetParameter(StringLookup.StringTable.GetString(15056)).ToString() + StringLookup.StringTable.GetString(15068) : "";
+                    displayImage = StringLookup.StringTable.GetString(14954);
+                    extraMessage = StringLookup.StringTable.GetString(14982);
+                    extraMessage += (string.Concat(StringLookup.StringTable.GetString(14996) , _comm.GetParameter(StringLookup.StringTable.GetString(15002))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15014))) != 0) ? StringLookup.StringTable.GetString(15026) + _comm.GetParameter(StringLookup.StringTable.GetString(15056)).ToString() + StringLookup.StringTable.GetString(15068) : "";
                     _comm.ImageIndex = 11;
                 }
                 else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(15130)))
                 {
-                    displayImage1 = StringLookup.StringTable.GetString(15142);
+                    displayImage = StringLookup.StringTable.GetString(15142);
                     if(Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(15186))))
-                        extraMessage1 = StringLookup.StringTable.GetString(15204);
+                        extraMessage = StringLookup.StringTable.GetString(15204);
                     else
-                        extraMessage1 = "";
+                        extraMessage = "";
                     _comm.ImageIndex = 18;
                 }
                 else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(15266)))
                 {
-                    displayImage1 = StringLookup.StringTable.GetString(15290);
-                    extraMessage1 = "";
+                    displayImage = StringLookup.StringTable.GetString(15290);
+                    extraMessage = "";
                     _comm.ImageIndex = 60;
                 }
                 string scheduleKind = _comm.GetParameter(StringLookup.StringTable.GetString(15336)).ToString();
                 if (scheduleKind == StringLookup.StringTable.GetString(15360))
                 {
-                    _customOutput_3 = displayImage1 +
+                    _customOutput = displayImage +
                            StringLookup.StringTable.GetString(15372) +
                                   _comm.GetParameter(StringLookup.StringTable.GetString(15382)) +
-                           StringLookup.StringTable.GetString(15402) + extraMessage1;
+                           StringLookup.StringTable.GetString(15402) + extraMessage;
                 }
                 else if (scheduleKind == StringLookup.StringTable.GetString(15366))
                 {
-                    _customOutput_3 = displayImage1 +
+                    _customOutput = displayImage +
                            StringLookup.StringTable.GetString(15444) +
                                   _comm.GetParameter(StringLookup.StringTable.GetString(15454)) +
-                           StringLookup.StringTable.GetString(15474) + extraMessage1;
+                           StringLookup.StringTable.GetString(15474) + extraMessage;
                 }
                 else
                 {
-                    _customOutput_3 = displayImage1 +
+                    _customOutput = displayImage +
                            StringLookup.StringTable.GetString(15514) +
                                   _comm.GetParameter(StringLookup.StringTable.GetString(15524)) +
-                           StringLookup.StringTable.GetString(15544) + extraMessage1;
+                           StringLookup.StringTable.GetString(15544) + extraMessage;
                 }
 
                 object parmRows;
@@ -447,55 +447,55 @@ namespace CommandFormatting
                     int ByMinute = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15640)));
                     int BySecond = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15658)));
 
-                    _customOutput_3 += StringLookup.StringTable.GetString(15676);
+                    _customOutput += StringLookup.StringTable.GetString(15676);
                     if (ByEvery > 0)
                     {
-                        _customOutput_3 += ByEvery.ToString();
+                        _customOutput += ByEvery.ToString();
                         if(ByEvery==1)
-                            _customOutput_3 += StringLookup.StringTable.GetString(15696);
+                            _customOutput += StringLookup.StringTable.GetString(15696);
                         else
-                            _customOutput_3 += StringLookup.StringTable.GetString(15708);
+                            _customOutput += StringLookup.StringTable.GetString(15708);
                     }
                     if (ByHour > 0)
                     {
                         if (ByEvery > 0)
                         {
                             if ((ByMinute > 0) || (BySecond > 0))
-                                _customOutput_3 += StringLookup.StringTable.GetString(15722);
+                                _customOutput += StringLookup.StringTable.GetString(15722);
                             else
-                                _customOutput_3 += StringLookup.StringTable.GetString(15730);
+                                _customOutput += StringLookup.StringTable.GetString(15730);
                         }
-                        _customOutput_3 += ByHour.ToString();
+                        _customOutput += ByHour.ToString();
                         if (ByHour == 1)
-                            _customOutput_3 += StringLookup.StringTable.GetString(15744);
+                            _customOutput += StringLookup.StringTable.GetString(15744);
                         else
-                            _customOutput_3 += StringLookup.StringTable.GetString(15758);
+                            _customOutput += StringLookup.StringTable.GetString(15758);
                     }
                     if (ByMinute > 0)
                     {
                         if ((ByEvery > 0) || (ByHour > 0))
                         {
                             if (BySecond > 0)
-                                _customOutput_3 += StringLookup.StringTable.GetString(15774);
+                                _customOutput += StringLookup.StringTable.GetString(15774);
                             else
-                                _customOutput_3 += StringLookup.StringTable.GetString(15782);
+                                _customOutput += StringLookup.StringTable.GetString(15782);
 
                         }
-                        _customOutput_3 += ByMinute.ToString();
+                        _customOutput += ByMinute.ToString();
                         if (ByMinute == 1)
-                            _customOutput_3 += StringLookup.StringTable.GetString(15796);
+                            _customOutput += StringLookup.StringTable.GetString(15796);
                         else
-                            _customOutput_3 += StringLookup.StringTable.GetString(15814);
+                            _customOutput += StringLookup.StringTable.GetString(15814);
                     }
                     if (BySecond > 0)
                     {
                         if ((ByEvery > 0) || (ByHour > 0) || (ByMinute > 0))
-                            _customOutput_3 +=  StringLookup.StringTable.GetString(15834);
-                        _customOutput_3 += BySecond.ToString();
+                            _customOutput +=  StringLookup.StringTable.GetString(15834);
+                        _customOutput += BySecond.ToString();
                         if (BySecond == 1)
-                            _customOutput_3 += StringLookup.StringTable.GetString(15848);
+                            _customOutput += StringLookup.StringTable.GetString(15848);
                         else
-                            _customOutput_3 += StringLookup.StringTable.GetString(15866);
+                            _customOutput += StringLookup.StringTable.GetString(15866);
                     }
 
                 }
@@ -503,113 +503,113 @@ namespace CommandFormatting
                 {
                     string startTime = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(15900)));
                     string endTime = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(15914)));
-                    _customOutput_3 = _customOutput_3 + StringLookup.StringTable.GetString(15928) + startTime + StringLookup.StringTable.GetString(15950) + endTime + StringLookup.StringTable.GetString(15964);
+                    _customOutput = _customOutput + StringLookup.StringTable.GetString(15928) + startTime + StringLookup.StringTable.GetString(15950) + endTime + StringLookup.StringTable.GetString(15964);
                 }
                 else if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15978))) == 3))
                 {
                     string time = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(15992)));
-                    _customOutput_3 = _customOutput_3 + StringLookup.StringTable.GetString(16004) + time + StringLookup.StringTable.GetString(16024);
+                    _customOutput = _customOutput + StringLookup.StringTable.GetString(16004) + time + StringLookup.StringTable.GetString(16024);
                 }
-                _customOutput_3 = _customOutput_3 + StringLookup.StringTable.GetString(16038) + extraMessage1;
+                _customOutput = _customOutput + StringLookup.StringTable.GetString(16038) + extraMessage;
             }
             catch
             {
-                return _customOutput_3;
+                return _customOutput;
             }
-            return _customOutput_3;
+            return _customOutput;
         }
 
-        private void AppendPositionText(ref System.Text.StringBuilder e, int p, string ai, string aj, string ak, string al)
+        private void AppendPositionText(ref System.Text.StringBuilder stringReplacer, int position, string topLabel, string topParam, string tl, string topParamB)
         {
             if(StringLookup.StringTable.en4NfTveM(112))
             {
-                switch (p)
+                switch (position)
                 {
                     case 1:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16044), StringLookup.StringTable.GetString(16070), ai);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16088), StringLookup.StringTable.GetString(16114), aj);
-	                    else if (!ak.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16132), StringLookup.StringTable.GetString(16158), ak);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16044), StringLookup.StringTable.GetString(16070), topLabel);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16088), StringLookup.StringTable.GetString(16114), topParam);
+	                    else if (!tl.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16132), StringLookup.StringTable.GetString(16158), tl);
                         break;
                     case 2:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16176), StringLookup.StringTable.GetString(16202), ai);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16228), StringLookup.StringTable.GetString(16254), aj);
-	                    else if (!ak.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16280), StringLookup.StringTable.GetString(16306), ak);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16176), StringLookup.StringTable.GetString(16202), topLabel);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16228), StringLookup.StringTable.GetString(16254), topParam);
+	                    else if (!tl.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16280), StringLookup.StringTable.GetString(16306), tl);
                         break;
                     case 3:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16332), StringLookup.StringTable.GetString(16366), ai, al);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16380), StringLookup.StringTable.GetString(16414), aj, al);
-	                    else if (!ak.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16428), StringLookup.StringTable.GetString(16462), ak, al);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16332), StringLookup.StringTable.GetString(16366), topLabel, topParamB);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16380), StringLookup.StringTable.GetString(16414), topParam, topParamB);
+	                    else if (!tl.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16428), StringLookup.StringTable.GetString(16462), tl, topParamB);
                         break;
                     case 4:
-						if (!ai.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16476), StringLookup.StringTable.GetString(16510), ai, al);
-						else if (!aj.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16530), StringLookup.StringTable.GetString(16564), aj, al);
-						else if (!ak.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16584), StringLookup.StringTable.GetString(16618), ak, al);
+						if (!topLabel.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16476), StringLookup.StringTable.GetString(16510), topLabel, topParamB);
+						else if (!topParam.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16530), StringLookup.StringTable.GetString(16564), topParam, topParamB);
+						else if (!tl.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16584), StringLookup.StringTable.GetString(16618), tl, topParamB);
                         break;
                     case 5:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16638), StringLookup.StringTable.GetString(16672), ai, al);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16694), StringLookup.StringTable.GetString(16728), aj, al);
-	                    else if (!ak.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(16750), StringLookup.StringTable.GetString(16784), ak, al);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16638), StringLookup.StringTable.GetString(16672), topLabel, topParamB);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16694), StringLookup.StringTable.GetString(16728), topParam, topParamB);
+	                    else if (!tl.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16750), StringLookup.StringTable.GetString(16784), tl, topParamB);
                         break;
                     case 6:
-						if (!ai.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16806), StringLookup.StringTable.GetString(16840), ai, al);
-						else if (!aj.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16856), StringLookup.StringTable.GetString(16890), aj, al);
-						else if (!ak.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16906), StringLookup.StringTable.GetString(16940), ak, al);
+						if (!topLabel.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16806), StringLookup.StringTable.GetString(16840), topLabel, topParamB);
+						else if (!topParam.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16856), StringLookup.StringTable.GetString(16890), topParam, topParamB);
+						else if (!tl.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16906), StringLookup.StringTable.GetString(16940), tl, topParamB);
                         break;
                     case 7:
-						if (!ai.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(16956), StringLookup.StringTable.GetString(16992), ai, al);
-						else if (!aj.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(17014), StringLookup.StringTable.GetString(17050), aj, al);
-						else if (!ak.Equals(string.Empty))
-							e.AppendFormat(StringLookup.StringTable.GetString(17072), StringLookup.StringTable.GetString(17108), ak, al);
+						if (!topLabel.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16956), StringLookup.StringTable.GetString(16992), topLabel, topParamB);
+						else if (!topParam.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17014), StringLookup.StringTable.GetString(17050), topParam, topParamB);
+						else if (!tl.Equals(string.Empty))
+							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17072), StringLookup.StringTable.GetString(17108), tl, topParamB);
                         break;
                     case 8:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17130), StringLookup.StringTable.GetString(17164), ai, al);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17184), StringLookup.StringTable.GetString(17218), aj, al);
-	                    else if (!ak.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17238), StringLookup.StringTable.GetString(17272), ak, al);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17130), StringLookup.StringTable.GetString(17164), topLabel, topParamB);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17184), StringLookup.StringTable.GetString(17218), topParam, topParamB);
+	                    else if (!tl.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17238), StringLookup.StringTable.GetString(17272), tl, topParamB);
                         break;
                     case 9:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17292), StringLookup.StringTable.GetString(17318), ai);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17338), StringLookup.StringTable.GetString(17364), aj);
-	                    else if (!ak.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17384), StringLookup.StringTable.GetString(17410), ak);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17292), StringLookup.StringTable.GetString(17318), topLabel);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17338), StringLookup.StringTable.GetString(17364), topParam);
+	                    else if (!tl.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17384), StringLookup.StringTable.GetString(17410), tl);
                         break;
                     case 10:
-	                    if (!ai.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17430), StringLookup.StringTable.GetString(17466), ai, al);
-	                    else if (!aj.Equals(string.Empty))
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17480), StringLookup.StringTable.GetString(17516), aj, al);
-	                    else if (!ak.Equals(string.Empty))
-	                            e.AppendFormat(StringLookup.StringTable.GetString(17530), StringLookup.StringTable.GetString(17566), ak, al);
+	                    if (!topLabel.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17430), StringLookup.StringTable.GetString(17466), topLabel, topParamB);
+	                    else if (!topParam.Equals(string.Empty))
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17480), StringLookup.StringTable.GetString(17516), topParam, topParamB);
+	                    else if (!tl.Equals(string.Empty))
+	                            stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17530), StringLookup.StringTable.GetString(17566), tl, topParamB);
                         break;
                     case 11:
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17580), StringLookup.StringTable.GetString(17602), al);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17580), StringLookup.StringTable.GetString(17602), topParamB);
                         break;
                     case 13:
-	                        e.AppendFormat(StringLookup.StringTable.GetString(17622), StringLookup.StringTable.GetString(17644) + EnvironmentVariables.exp8Cn9Rp, al);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17622), StringLookup.StringTable.GetString(17644) + EnvironmentVariables.exp8Cn9Rp, topParamB);
                         break;
                 }
             }
@@ -669,7 +669,7 @@ namespace CommandFormatting
 
                 
                 string labeller = tr.Length > 0 ? tr : tt;
-                stringReplacer.AppendFormat(StringLookup.StringTable.GetString(18226), (object)labeller);
+                stringReplacer.AppendFormat(StringLookup.StringTable.GetString(18226), labeller);
 
 
                 disResult = displayImage + stringReplacer.ToString() + extraMessage;
@@ -684,7 +684,7 @@ namespace CommandFormatting
 
         private string BuildMaskedTextLabel()
         {
-            string disResult1 = "";
+            string disResult = "";
             string displayImage = "";
             string extraMessage = "";
 
@@ -704,7 +704,7 @@ namespace CommandFormatting
                         extraMessage = StringLookup.StringTable.GetString(18408);
                     }
                     else
-                        return disResult1;
+                        return disResult;
 
                     System.Text.StringBuilder stringReplacer = new System.Text.StringBuilder();
 
@@ -717,7 +717,7 @@ namespace CommandFormatting
                     string bottomText = rightLabel.Length > 0 ? rightLabel : tb;
 
 
-                    disResult1 = displayImage +
+                    disResult = displayImage +
                                  StringLookup.StringTable.GetString(18568) +
                                  string.Empty.PadLeft(title.Length, '*') +
                                  StringLookup.StringTable.GetString(18574) + extraMessage +
@@ -727,7 +727,7 @@ namespace CommandFormatting
                                  bottomText +
                                  StringLookup.StringTable.GetString(18626);
                 }
-                return disResult1;
+                return disResult;
             }
             catch (Exception)
             {
@@ -737,7 +737,7 @@ namespace CommandFormatting
 
         private string BuildDatabaseLabel()
         {
-            string disResult1 = "";
+            string disResult = "";
             string displayImage = "";
             string extraMessage = "";
 
@@ -785,8 +785,8 @@ namespace CommandFormatting
                 System.Text.StringBuilder stringReplacer = new System.Text.StringBuilder();
                 string tb = _comm.GetParameter(StringLookup.StringTable.GetString(19258)).ToString();
                 string leftLabel = _comm.GetParameter(StringLookup.StringTable.GetString(19284)).ToString();
-                disResult1 = displayImage + tb + StringLookup.StringTable.GetString(19310) + leftLabel + StringLookup.StringTable.GetString(19350) + extraMessage;
-                return disResult1;
+                disResult = displayImage + tb + StringLookup.StringTable.GetString(19310) + leftLabel + StringLookup.StringTable.GetString(19350) + extraMessage;
+                return disResult;
             }
             catch (Exception)
             {
@@ -794,19 +794,19 @@ namespace CommandFormatting
             }
         }
 
-        private string BuildStringLabel(string e)
+        private string BuildStringLabel(string commandName)
         {
             try
             {
-                string _customOutput_1 = "";
+                string _customOutput = "";
                 string Heading = StringLookup.StringTable.GetString(19356);
                 string Color = StringLookup.StringTable.GetString(19380);
 
-                string operation = e.ToUpper();
+                string operation = commandName.ToUpper();
                 if (operation == StringLookup.StringTable.GetString(19402))
                 {
                     Heading += StringLookup.StringTable.GetString(19482);
-                    _customOutput_1 = Heading + StringLookup.StringTable.GetString(19528) + Color +
+                    _customOutput = Heading + StringLookup.StringTable.GetString(19528) + Color +
                                       StringLookup.StringTable.GetString(19534) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19564))).Trim() +
                                       StringLookup.StringTable.GetString(19574) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19604))).Trim() +
                                       StringLookup.StringTable.GetString(19622);
@@ -814,18 +814,18 @@ namespace CommandFormatting
                 else if (operation == StringLookup.StringTable.GetString(19436))
                 {
                     Heading += StringLookup.StringTable.GetString(19628);
-                    _customOutput_1 = Heading + StringLookup.StringTable.GetString(19658) + Color +
+                    _customOutput = Heading + StringLookup.StringTable.GetString(19658) + Color +
                                       StringLookup.StringTable.GetString(19664) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19694))).Trim() +
                                       StringLookup.StringTable.GetString(19704);
                 }
                 else if (operation == StringLookup.StringTable.GetString(19458))
                 {
                     Heading += StringLookup.StringTable.GetString(19710);
-                    _customOutput_1 = Heading + StringLookup.StringTable.GetString(19750) + Color +
+                    _customOutput = Heading + StringLookup.StringTable.GetString(19750) + Color +
                                       StringLookup.StringTable.GetString(19756) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19786))).Trim() +
                                       StringLookup.StringTable.GetString(19796);
                 }
-                return _customOutput_1;
+                return _customOutput;
             }
             catch (Exception)
             {
@@ -837,7 +837,7 @@ namespace CommandFormatting
         {
             try
             {
-                string _customOutput_1 = "";
+                string _customOutput = "";
                 string label = StringLookup.StringTable.GetString(19802);
                 string link = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19830))).Trim();
                 string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19842))).Trim();
@@ -846,9 +846,9 @@ namespace CommandFormatting
                 string equ = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19886))).Trim().Equals(StringLookup.StringTable.GetString(19916)) ? StringLookup.StringTable.GetString(19934) : StringLookup.StringTable.GetString(19922);
                 string disp = link + StringLookup.StringTable.GetString(19958) + sp + StringLookup.StringTable.GetString(19988) + withinTan +
                               StringLookup.StringTable.GetString(19996) + sqlParam + StringLookup.StringTable.GetString(20026) + equ + StringLookup.StringTable.GetString(20066);
-                _customOutput_1 = label + StringLookup.StringTable.GetString(20072) + disp;
+                _customOutput = label + StringLookup.StringTable.GetString(20072) + disp;
 
-                return _customOutput_1;
+                return _customOutput;
             }
             catch (Exception)
             {
@@ -929,7 +929,7 @@ namespace CommandFormatting
         {
             try
             {
-                string _customOutput_1 = "";
+                string _customOutput = "";
                 string parmname = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(20724))).Trim();
                 string parvalue = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(20738))).Trim();
                 if (!parmname.Equals("") || !parvalue.Equals(""))
@@ -941,7 +941,7 @@ namespace CommandFormatting
                         string file = "";
                         if (arguments[0].Length > 0)
                             file = arguments[0].Substring(0, arguments[0].Length - 1);
-                        _customOutput_1 = StringLookup.StringTable.GetString(20754) + file +
+                        _customOutput = StringLookup.StringTable.GetString(20754) + file +
                                            StringLookup.StringTable.GetString(20828) +
                                            parmname + StringLookup.StringTable.GetString(20866);
                     }
@@ -952,21 +952,21 @@ namespace CommandFormatting
                         string file = "";
                         if (arguments[0].Length > 0)
                             file = arguments[0].Substring(0, arguments[0].Length - 1);
-                        _customOutput_1 = StringLookup.StringTable.GetString(20878) + file +
+                        _customOutput = StringLookup.StringTable.GetString(20878) + file +
                                           StringLookup.StringTable.GetString(20952) +
                                           parvalue + StringLookup.StringTable.GetString(20990);
                     }
                     else
                     {
                         if (!parmname.Equals(""))
-                            _customOutput_1 = StringLookup.StringTable.GetString(20996) + parmname +
+                            _customOutput = StringLookup.StringTable.GetString(20996) + parmname +
                                               StringLookup.StringTable.GetString(21040);
                         else if (!parvalue.Equals(""))
-                            _customOutput_1 = StringLookup.StringTable.GetString(21046) + parvalue +
+                            _customOutput = StringLookup.StringTable.GetString(21046) + parvalue +
                                               StringLookup.StringTable.GetString(21090);
                     }
                 }
-                return _customOutput_1;
+                return _customOutput;
 
             }
             catch (Exception)
@@ -1000,13 +1000,12 @@ namespace CommandFormatting
             }
         }
 
-        private string GetKeyField(string e)
+        private string GetKeyField(string pkkField)
         {
             string result = "";
 
             if(!StringLookup.StringTable.en4NfTveM(116))
             {
-                string pkkField = e;
                 Dictionary<string, string> typeDic = new Dictionary<string, string>();
 
                 typeDic.Add(StringLookup.StringTable.GetString(21392), StringLookup.StringTable.GetString(21398));
@@ -1070,7 +1069,7 @@ namespace CommandFormatting
         {
             try
             {
-                string _customOutput_1 = "";
+                string _customOutput = "";
                 string disp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(22740)));
                 string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(22758)));
                 string pkTable = "";
@@ -1084,17 +1083,17 @@ namespace CommandFormatting
                 {
                     string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(22810)));
                     pkTable = GetKeyField(sp);
-                    _customOutput_1 = StringLookup.StringTable.GetString(22828) + value +
+                    _customOutput = StringLookup.StringTable.GetString(22828) + value +
                                StringLookup.StringTable.GetString(22894) + pkTable + StringLookup.StringTable.GetString(22928) + disp +
                                StringLookup.StringTable.GetString(22984);
                 }
                 else
                 {
-                    _customOutput_1 = StringLookup.StringTable.GetString(22990) + value +
+                    _customOutput = StringLookup.StringTable.GetString(22990) + value +
                                StringLookup.StringTable.GetString(23056) + disp +
                                StringLookup.StringTable.GetString(23112);
                 }
-                return _customOutput_1;
+                return _customOutput;
             }
             catch
             {
@@ -1269,7 +1268,7 @@ namespace CommandFormatting
 
         private string BuildFormLabel()
         {
-            string disResult1 = "";
+            string disResult = "";
             string displayImage = "";
             string extraMessage = "";
 
@@ -1306,27 +1305,27 @@ namespace CommandFormatting
                 string commandName = _comm.Name.ToLower();
                 if (commandName == StringLookup.StringTable.GetString(25784))
                 {
-                    disResult1 = displayImage + StringLookup.StringTable.GetString(25908) + _comm.GetParameter(StringLookup.StringTable.GetString(25956)) +
+                    disResult = displayImage + StringLookup.StringTable.GetString(25908) + _comm.GetParameter(StringLookup.StringTable.GetString(25956)) +
                                  StringLookup.StringTable.GetString(25966) + extraMessage;
                 }
                 else if (commandName == StringLookup.StringTable.GetString(25812))
                 {
-                    disResult1 = displayImage + StringLookup.StringTable.GetString(25972) + _comm.GetParameter(StringLookup.StringTable.GetString(26036)) +
+                    disResult = displayImage + StringLookup.StringTable.GetString(25972) + _comm.GetParameter(StringLookup.StringTable.GetString(26036)) +
                                  StringLookup.StringTable.GetString(26046) + extraMessage;
                 }
                 else if (commandName == StringLookup.StringTable.GetString(25846))
                 {
-                    disResult1 = displayImage + StringLookup.StringTable.GetString(26052) + _comm.GetParameter(StringLookup.StringTable.GetString(26104)) +
+                    disResult = displayImage + StringLookup.StringTable.GetString(26052) + _comm.GetParameter(StringLookup.StringTable.GetString(26104)) +
                                  StringLookup.StringTable.GetString(26118) + _comm.GetParameter(StringLookup.StringTable.GetString(26148)) +
                                  StringLookup.StringTable.GetString(26158) + extraMessage;
                 }
                 else if (commandName == StringLookup.StringTable.GetString(25874))
                 {
-                    disResult1 = displayImage + StringLookup.StringTable.GetString(26164) + _comm.GetParameter(StringLookup.StringTable.GetString(26232)) +
+                    disResult = displayImage + StringLookup.StringTable.GetString(26164) + _comm.GetParameter(StringLookup.StringTable.GetString(26232)) +
                                  StringLookup.StringTable.GetString(26246) + _comm.GetParameter(StringLookup.StringTable.GetString(26276)) +
                                  StringLookup.StringTable.GetString(26286) + extraMessage;
                 }
-                return disResult1;
+                return disResult;
             }
             catch
             {
@@ -1338,7 +1337,7 @@ namespace CommandFormatting
         {
             try
             {
-                string _customOutput_2 = "";
+                string _customOutput = "";
                 string disp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26292)));
                 string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26310)));
                 int type = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(26322)));
@@ -1366,7 +1365,7 @@ namespace CommandFormatting
                 {
                     string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26468)));
                     keyField = GetKeyField(sp);
-                    _customOutput_2 = StringLookup.StringTable.GetString(26486) + pkk +
+                    _customOutput = StringLookup.StringTable.GetString(26486) + pkk +
                                StringLookup.StringTable.GetString(26550) + table +
                                StringLookup.StringTable.GetString(26558) + value +
                                StringLookup.StringTable.GetString(26580) + keyField +
@@ -1376,13 +1375,13 @@ namespace CommandFormatting
                 }
                 else
                 {
-                    _customOutput_2 = StringLookup.StringTable.GetString(26676) + pkk +
+                    _customOutput = StringLookup.StringTable.GetString(26676) + pkk +
                                StringLookup.StringTable.GetString(26740) + table +
                                StringLookup.StringTable.GetString(26748) + value +
                                StringLookup.StringTable.GetString(26770) + disp +
                                StringLookup.StringTable.GetString(26826);
                 }
-                return _customOutput_2;
+                return _customOutput;
 
             }
             catch
