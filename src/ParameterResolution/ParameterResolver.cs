@@ -13,119 +13,119 @@ namespace ParameterResolution
             LicenseManager.Validate(Type.GetTypeFromHandle(TypeHandleResolver.TypeHandles.ResolveTypeHandle(33554513)));
         }
 
-        public string ResolveParameterValue(string e, string p, Automation.Core.TaskModel.CommandModel.ParameterModel.ParameterCollection ai)
+        public string ResolveParameterValue(string parameterName, string value, Automation.Core.TaskModel.CommandModel.ParameterModel.ParameterCollection parameters)
         {
-            string al = default;
+            string result = default;
             if (StringLookup.StringTable.en4NfTveM(248))
             {
-                return al;
+                return result;
             }
 
-            if (e == null)
+            if (parameterName == null)
             {
-                return p;
+                return value;
             }
 
-            if (e == Text(33450))
+            if (parameterName == Text(33450))
             {
-                if (ai != null && HasValue(ai, 33756))
+                if (parameters != null && HasValue(parameters, 33756))
                 {
-                    al = ValueIs(ai, 33772, 33788) ? Text(33806) : Text(33834);
+                    result = ValueIs(parameters, 33772, 33788) ? Text(33806) : Text(33834);
                 }
             }
-            else if (e == Text(33464))
+            else if (parameterName == Text(33464))
             {
-                if (ai != null && p == Text(33860) && HasValue(ai, 33878))
+                if (parameters != null && value == Text(33860) && HasValue(parameters, 33878))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         33894, 33910, 33916,
                         33926, 33942, 33948,
                         33964, 33980, 33986,
                         34024, 34040, 34046);
                 }
             }
-            else if (e == Text(33476))
+            else if (parameterName == Text(33476))
             {
-                if (ai != null && p != null)
+                if (parameters != null && value != null)
                 {
-                    if (p == Text(34068))
+                    if (value == Text(34068))
                     {
-                        if (HasValue(ai, 34158))
+                        if (HasValue(parameters, 34158))
                         {
-                            al = ValueIs(ai, 34174, 34190) ? Text(34208) : Text(34226);
+                            result = ValueIs(parameters, 34174, 34190) ? Text(34208) : Text(34226);
                         }
                     }
-                    else if (p == Text(34084))
+                    else if (value == Text(34084))
                     {
-                        if (HasValue(ai, 34262))
+                        if (HasValue(parameters, 34262))
                         {
-                            al = LowerValueIs(ai, 34284, 34306) ? Text(34320) : Text(34340);
+                            result = LowerValueIs(parameters, 34284, 34306) ? Text(34320) : Text(34340);
                         }
                     }
-                    else if (p == Text(34110))
+                    else if (value == Text(34110))
                     {
-                        if (HasValue(ai, 34364))
+                        if (HasValue(parameters, 34364))
                         {
-                            al = LowerValueIs(ai, 34386, 34408) ? Text(34422) : Text(34442);
+                            result = LowerValueIs(parameters, 34386, 34408) ? Text(34422) : Text(34442);
                         }
                     }
-                    else if (p == Text(34136))
+                    else if (value == Text(34136))
                     {
-                        if (HasValue(ai, 34466))
+                        if (HasValue(parameters, 34466))
                         {
-                            al = ValueIs(ai, 34482, 34498) ? Text(34504) : Text(34532);
+                            result = ValueIs(parameters, 34482, 34498) ? Text(34504) : Text(34532);
                         }
                     }
                 }
             }
-            else if (e == Text(33494))
+            else if (parameterName == Text(33494))
             {
-                if (ai != null && HasValue(ai, 34568))
+                if (parameters != null && HasValue(parameters, 34568))
                 {
-                    al = LowerValueIs(ai, 34588, 34608) ? Text(34622) : Text(34640);
+                    result = LowerValueIs(parameters, 34588, 34608) ? Text(34622) : Text(34640);
                 }
             }
-            else if (e == Text(33510))
+            else if (parameterName == Text(33510))
             {
-                if (ai != null && p != null)
+                if (parameters != null && value != null)
                 {
-                    if (p == Text(34670))
+                    if (value == Text(34670))
                     {
                         if (Automation.Core.Shared.Common.ProductType == Automation.Core.Shared.Enums.ProductTypes.Retail || Automation.Core.Shared.Common.ProductType == Automation.Core.Shared.Enums.ProductTypes.AAS || Automation.Core.Shared.Common.ProductType == Automation.Core.Shared.Enums.ProductTypes.AAES)
                         {
-                            if (HasValue(ai, 34756))
+                            if (HasValue(parameters, 34756))
                             {
-                                al = ValueIs(ai, 34768, 34780) || ValueIs(ai, 34786, 34798) ? Text(34804) : Text(34816);
+                                result = ValueIs(parameters, 34768, 34780) || ValueIs(parameters, 34786, 34798) ? Text(34804) : Text(34816);
                             }
                         }
-                        else if (HasValue(ai, 34838))
+                        else if (HasValue(parameters, 34838))
                         {
-                            al = ValueIs(ai, 34854, 34870) ? Text(34876) : Text(34888);
+                            result = ValueIs(parameters, 34854, 34870) ? Text(34876) : Text(34888);
                         }
                     }
-                    else if (p == Text(34688))
+                    else if (value == Text(34688))
                     {
-                        if (HasValue(ai, 34910))
+                        if (HasValue(parameters, 34910))
                         {
-                            al = LowerValueIs(ai, 34932, 34954) ? Text(34966) : Text(35000);
+                            result = LowerValueIs(parameters, 34932, 34954) ? Text(34966) : Text(35000);
                         }
                     }
-                    else if (p == Text(34708))
+                    else if (value == Text(34708))
                     {
-                        if (HasValue(ai, 35020))
+                        if (HasValue(parameters, 35020))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 35040, 35060, 35066,
                                 35092, 35112, 35118,
                                 35144, 35164, 35170,
                                 35190, 35210, 35216);
                         }
                     }
-                    else if (p == Text(34726))
+                    else if (value == Text(34726))
                     {
-                        if (HasValue(ai, 35246))
+                        if (HasValue(parameters, 35246))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 35262, 35278, 35284,
                                 35304, 35320, 35326,
                                 35358, 35374, 35380,
@@ -133,165 +133,165 @@ namespace ParameterResolution
                                 35458, 35474, 35480);
                         }
                     }
-                    else if (p == Text(34738))
+                    else if (value == Text(34738))
                     {
-                        if (HasValue(ai, 35504))
+                        if (HasValue(parameters, 35504))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 35520, 35536, 35542,
                                 35560, 35576, 35582);
                         }
                     }
                 }
             }
-            else if (e == Text(33518))
+            else if (parameterName == Text(33518))
             {
-                if (ai != null && p == Text(35604) && HasValue(ai, 35620))
+                if (parameters != null && value == Text(35604) && HasValue(parameters, 35620))
                 {
-                    al = LowerValueIs(ai, 35644, 35668) ? Text(35682) : Text(35702);
+                    result = LowerValueIs(parameters, 35644, 35668) ? Text(35682) : Text(35702);
                 }
             }
-            else if (e == Text(33538))
+            else if (parameterName == Text(33538))
             {
-                if (ai != null && p != null)
+                if (parameters != null && value != null)
                 {
-                    if (p == Text(35732))
+                    if (value == Text(35732))
                     {
-                        if (HasValue(ai, 35858))
+                        if (HasValue(parameters, 35858))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 35878, 35898, 35904,
                                 35930, 35950, 35956,
                                 35990, 36010, 36016,
                                 36046, 36066, 36072);
                         }
                     }
-                    else if (p == Text(35752))
+                    else if (value == Text(35752))
                     {
-                        if (HasValue(ai, 36106))
+                        if (HasValue(parameters, 36106))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 36126, 36146, 36152,
                                 36182, 36202, 36208);
                         }
                     }
-                    else if (p == Text(35770))
+                    else if (value == Text(35770))
                     {
-                        if (HasValue(ai, 36242))
+                        if (HasValue(parameters, 36242))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 36262, 36282, 36288,
                                 36324, 36344, 36350);
                         }
                     }
-                    else if (p == Text(35790))
+                    else if (value == Text(35790))
                     {
-                        if (HasValue(ai, 36370))
+                        if (HasValue(parameters, 36370))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 36390, 36410, 36416,
                                 36452, 36472, 36478);
                         }
                     }
-                    else if (p == Text(35816))
+                    else if (value == Text(35816))
                     {
-                        if (HasValue(ai, 36518))
+                        if (HasValue(parameters, 36518))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 36534, 36550, 36556,
                                 36568, 36584, 36590);
                         }
                     }
-                    else if (p == Text(35828))
+                    else if (value == Text(35828))
                     {
-                        if (HasValue(ai, 36608))
+                        if (HasValue(parameters, 36608))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 36624, 36640, 36646,
                                 36674, 36690, 36696);
                         }
                     }
                 }
             }
-            else if (e == Text(33552))
+            else if (parameterName == Text(33552))
             {
-                if (ai != null && p != null)
+                if (parameters != null && value != null)
                 {
-                    if (p == Text(36722))
+                    if (value == Text(36722))
                     {
-                        if (HasValue(ai, 36848))
+                        if (HasValue(parameters, 36848))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 36860, 36872, 36878,
                                 36908, 36920, 36926,
                                 37002, 37014, 37020,
                                 37072, 37084, 37090);
                         }
                     }
-                    else if (p == Text(36740))
+                    else if (value == Text(36740))
                     {
-                        if (HasValue(ai, 37134))
+                        if (HasValue(parameters, 37134))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 37150, 37166, 37172,
                                 37198, 37214, 37220);
                         }
                     }
-                    else if (p == Text(36774))
+                    else if (value == Text(36774))
                     {
-                        if (HasValue(ai, 37246))
+                        if (HasValue(parameters, 37246))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 37262, 37278, 37284,
                                 37308, 37324, 37330);
                         }
                     }
-                    else if (p == Text(36798))
+                    else if (value == Text(36798))
                     {
-                        if (HasValue(ai, 37382))
+                        if (HasValue(parameters, 37382))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 37394, 37406, 37412,
                                 37454, 37466, 37472,
                                 37504, 37516, 37522);
                         }
                     }
-                    else if (p == Text(36830))
+                    else if (value == Text(36830))
                     {
-                        if (HasValue(ai, 37562))
+                        if (HasValue(parameters, 37562))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 37578, 37594, 37600,
                                 37620, 37636, 37642);
                         }
                     }
                 }
             }
-            else if (e == Text(33562))
+            else if (parameterName == Text(33562))
             {
-                if (ai != null && HasValue(ai, 37662))
+                if (parameters != null && HasValue(parameters, 37662))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         37678, 37694, 37700,
                         37710, 37726, 37732);
                 }
             }
-            else if (e == Text(33580))
+            else if (parameterName == Text(33580))
             {
-                if (ai != null && HasValue(ai, 37742))
+                if (parameters != null && HasValue(parameters, 37742))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         37758, 37774, 37780,
                         37838, 37854, 37860,
                         37920, 37936, 37942,
                         37994, 38010, 38016);
                 }
             }
-            else if (e == Text(33590))
+            else if (parameterName == Text(33590))
             {
-                if (ai != null && p == Text(38066) && HasValue(ai, 38096))
+                if (parameters != null && value == Text(38066) && HasValue(parameters, 38096))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         38112, 38128, 38134,
                         38158, 38174, 38180,
                         38210, 38226, 38232,
@@ -326,11 +326,11 @@ namespace ParameterResolution
                         39856, 39872, 39880);
                 }
             }
-            else if (e == Text(33600))
+            else if (parameterName == Text(33600))
             {
-                if (ai != null && p == Text(39908) && HasValue(ai, 39938))
+                if (parameters != null && value == Text(39908) && HasValue(parameters, 39938))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         39954, 39970, 39976,
                         40008, 40024, 40030,
                         40048, 40064, 40070,
@@ -351,15 +351,15 @@ namespace ParameterResolution
                         40876, 40892, 40900);
                 }
             }
-            else if (e == Text(33626))
+            else if (parameterName == Text(33626))
             {
-                if (ai != null && p != null)
+                if (parameters != null && value != null)
                 {
-                    if (p == Text(40922))
+                    if (value == Text(40922))
                     {
-                        if (HasValue(ai, 41032))
+                        if (HasValue(parameters, 41032))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 41048, 41064, 41070,
                                 41094, 41110, 41116,
                                 41140, 41156, 41162,
@@ -370,11 +370,11 @@ namespace ParameterResolution
                                 41442, 41458, 41464);
                         }
                     }
-                    else if (p == Text(40946))
+                    else if (value == Text(40946))
                     {
-                        if (HasValue(ai, 41498))
+                        if (HasValue(parameters, 41498))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 41514, 41530, 41536,
                                 41562, 41578, 41584,
                                 41610, 41626, 41632,
@@ -382,31 +382,31 @@ namespace ParameterResolution
                                 41736, 41752, 41758);
                         }
                     }
-                    else if (p == Text(40968))
+                    else if (value == Text(40968))
                     {
-                        if (HasValue(ai, 41794))
+                        if (HasValue(parameters, 41794))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 41810, 41826, 41832,
                                 41860, 41876, 41882,
                                 41910, 41926, 41932,
                                 41956, 41972, 41978);
                         }
                     }
-                    else if (p == Text(40990))
+                    else if (value == Text(40990))
                     {
-                        if (HasValue(ai, 42016))
+                        if (HasValue(parameters, 42016))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 42032, 42048, 42054,
                                 42090, 42106, 42112);
                         }
                     }
-                    else if (p == Text(41006))
+                    else if (value == Text(41006))
                     {
-                        if (HasValue(ai, 42132))
+                        if (HasValue(parameters, 42132))
                         {
-                            al = FirstMatch(ai,
+                            result = FirstMatch(parameters,
                                 42148, 42164, 42170,
                                 42182, 42198, 42204,
                                 42218, 42234, 42240,
@@ -416,65 +416,65 @@ namespace ParameterResolution
                     }
                 }
             }
-            else if (e == Text(33642))
+            else if (parameterName == Text(33642))
             {
-                if (ai != null && p == Text(42372) && HasValue(ai, 42394))
+                if (parameters != null && value == Text(42372) && HasValue(parameters, 42394))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         42410, 42426, 42432,
                         42454, 42470, 42476);
                 }
             }
-            else if (e == Text(33662))
+            else if (parameterName == Text(33662))
             {
-                if (p == Text(42498) && ai != null && HasValue(ai, 42526))
+                if (value == Text(42498) && parameters != null && HasValue(parameters, 42526))
                 {
-                    string[] aj = new string[] { Text(42536), Text(42550), Text(42572), Text(42608), Text(42642), Text(42670), Text(42698), Text(42732), Text(42764), Text(42794), Text(42838), Text(42884), Text(42910), Text(42928), Text(42966), Text(43004), Text(43042), Text(43078), Text(43110), Text(43140), Text(43166), Text(43182), Text(43208) };
-                    int ak = 0;
-                    int.TryParse(ai.GetValue(Text(43236)).ToString(), out ak);
-                    al = aj.GetValue(ak).ToString();
+                    string[] texts = new string[] { Text(42536), Text(42550), Text(42572), Text(42608), Text(42642), Text(42670), Text(42698), Text(42732), Text(42764), Text(42794), Text(42838), Text(42884), Text(42910), Text(42928), Text(42966), Text(43004), Text(43042), Text(43078), Text(43110), Text(43140), Text(43166), Text(43182), Text(43208) };
+                    int index = 0;
+                    int.TryParse(parameters.GetValue(Text(43236)).ToString(), out index);
+                    result = texts.GetValue(index).ToString();
                 }
             }
-            else if (e == Text(33692))
+            else if (parameterName == Text(33692))
             {
-                if (ai != null && HasValue(ai, 43246) && p != null)
+                if (parameters != null && HasValue(parameters, 43246) && value != null)
                 {
-                    if (p == Text(43262))
+                    if (value == Text(43262))
                     {
-                        al = FirstMatch(ai,
+                        result = FirstMatch(parameters,
                             43314, 43330, 43336,
                             43358, 43374, 43380);
                     }
-                    else if (p == Text(43288))
+                    else if (value == Text(43288))
                     {
-                        al = FirstMatch(ai,
+                        result = FirstMatch(parameters,
                             43406, 43422, 43428,
                             43450, 43466, 43472);
                     }
                 }
             }
-            else if (e == Text(33702))
+            else if (parameterName == Text(33702))
             {
-                if (ai != null && p == Text(43498) && HasValue(ai, 43510))
+                if (parameters != null && value == Text(43498) && HasValue(parameters, 43510))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         43526, 43542, 43548,
                         43560, 43576, 43582,
                         43602, 43618, 43624);
                 }
             }
-            else if (e == Text(33718))
+            else if (parameterName == Text(33718))
             {
-                if (ai != null && HasValue(ai, 43646))
+                if (parameters != null && HasValue(parameters, 43646))
                 {
-                    al = FirstMatch(ai,
+                    result = FirstMatch(parameters,
                         43662, 43678, 43684,
                         43700, 43716, 43722,
                         43742, 43758, 43764);
                 }
             }
 
-            return al ?? p;
+            return result ?? value;
         }
 
         private static string Text(int id)
@@ -482,27 +482,27 @@ namespace ParameterResolution
             return StringLookup.StringTable.GetString(id);
         }
 
-        private static bool HasValue(ParameterCollection ai, int keyId)
+        private static bool HasValue(ParameterCollection parameters, int keyId)
         {
-            return ai.GetValue(Text(keyId)) != null;
+            return parameters.GetValue(Text(keyId)) != null;
         }
 
-        private static bool ValueIs(ParameterCollection ai, int keyId, int valueId)
+        private static bool ValueIs(ParameterCollection parameters, int keyId, int valueId)
         {
-            return ai.GetValue(Text(keyId)).ToString().Equals(Text(valueId));
+            return parameters.GetValue(Text(keyId)).ToString().Equals(Text(valueId));
         }
 
-        private static bool LowerValueIs(ParameterCollection ai, int keyId, int valueId)
+        private static bool LowerValueIs(ParameterCollection parameters, int keyId, int valueId)
         {
-            return ai.GetValue(Text(keyId)).ToString().ToLower().Equals(Text(valueId));
+            return parameters.GetValue(Text(keyId)).ToString().ToLower().Equals(Text(valueId));
         }
 
         // Each entry is a triple: parameter key, expected value, result.
-        private static string FirstMatch(ParameterCollection ai, params int[] ids)
+        private static string FirstMatch(ParameterCollection parameters, params int[] ids)
         {
             for (int i = 0; i + 2 < ids.Length; i += 3)
             {
-                if (ValueIs(ai, ids[i], ids[i + 1]))
+                if (ValueIs(parameters, ids[i], ids[i + 1]))
                 {
                     return Text(ids[i + 2]);
                 }
