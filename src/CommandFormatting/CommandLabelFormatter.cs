@@ -21,54 +21,54 @@ namespace CommandFormatting
             LicenseManager.Validate(typeof(CommandLabelFormatter));
         }
 
-        public string BuildCommandLabel(Command e, bool p = false)
+        public string BuildCommandLabel(Command command, bool p = false)
         {
             string _customOutput = null;
 
             if (!StringLookup.StringTable.en4NfTveM(108))
             {
-                _comm = e;
+                _comm = command;
                 _customOutput = "";
 
                 ///////////////////////////////////
                 #region Appplication
 
-                if (e.Group.Trim().Length > 0 && e.Name.Trim().Length == 0)
+                if (command.Group.Trim().Length > 0 && command.Name.Trim().Length == 0)
                 {
-                    string groupOnly = e.Group.ToUpper();
+                    string groupOnly = command.Group.ToUpper();
 
                     if (groupOnly == StringLookup.StringTable.GetString(10056))
                     {
                         _customOutput = StringLookup.StringTable.GetString(10176);
-                        e.ImageIndex = 14;
+                        command.ImageIndex = 14;
                     }
                     else if (groupOnly == StringLookup.StringTable.GetString(10070))
                     {
                         _customOutput = StringLookup.StringTable.GetString(10192);
-                        e.ImageIndex = 37;
+                        command.ImageIndex = 37;
                     }
                     else if (groupOnly == StringLookup.StringTable.GetString(10106))
                     {
                         _customOutput = StringLookup.StringTable.GetString(10232);
-                        e.ImageIndex = 48;
+                        command.ImageIndex = 48;
                     }
                     else if (groupOnly == StringLookup.StringTable.GetString(10124))
                     {
                         _customOutput = StringLookup.StringTable.GetString(10252);
-                        e.ImageIndex = 20;
+                        command.ImageIndex = 20;
                     }
                     else if (groupOnly == StringLookup.StringTable.GetString(10144))
                     {
                         _customOutput = StringLookup.StringTable.GetString(10274);
-                        e.ImageIndex = 13;
+                        command.ImageIndex = 13;
                     }
                     else if (groupOnly == StringLookup.StringTable.GetString(10156))
                     {
                         _customOutput = StringLookup.StringTable.GetString(10286);
-                        e.ImageIndex = 20;
+                        command.ImageIndex = 20;
                     }
                     else
-                        _customOutput = e.Group;
+                        _customOutput = command.Group;
 
                     return _customOutput;
                 }
@@ -77,8 +77,8 @@ namespace CommandFormatting
                 ///////////////////////////////////
                 #region Commands
 
-                string groupName = e.Group.ToUpper();
-                string commandName = e.Name.ToUpper();
+                string groupName = command.Group.ToUpper();
+                string commandName = command.Name.ToUpper();
 
                 if (groupName == StringLookup.StringTable.GetString(10306))
                 {
@@ -169,7 +169,7 @@ namespace CommandFormatting
                 {
                     if (commandName.Equals(StringLookup.StringTable.GetString(11900)))
                     {
-                        if (Convert.ToString(e.GetParameter(StringLookup.StringTable.GetString(11942))).Trim().Equals(StringLookup.StringTable.GetString(11960)))
+                        if (Convert.ToString(command.GetParameter(StringLookup.StringTable.GetString(11942))).Trim().Equals(StringLookup.StringTable.GetString(11960)))
                             _customOutput = BuildLinkLabel();
                     }
                 }
@@ -180,9 +180,9 @@ namespace CommandFormatting
                     {
                         if (string
                             .IsNullOrEmpty(Convert
-                                .ToString(e.GetParameter(StringLookup.StringTable.GetString(12046)))
+                                .ToString(command.GetParameter(StringLookup.StringTable.GetString(12046)))
                                 .Trim()))
-                            _customOutput = BuildStringLabel(e.Name);
+                            _customOutput = BuildStringLabel(command.Name);
                     }
                 }
 

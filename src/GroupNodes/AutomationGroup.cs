@@ -55,25 +55,25 @@ namespace GroupNodes
             LicenseManager.Validate(typeof(AutomationGroup));
         }        
 
-        internal string LoadFromXml(XmlNode e, CertificateTypes p)
+        internal string LoadFromXml(XmlNode groupNode, CertificateTypes certificateType)
         {
-            if (e == null) return CoreErrors.InvalidDataSupplied.ToString();
+            if (groupNode == null) return CoreErrors.InvalidDataSupplied.ToString();
 
             try
             {
-                SetName(XmlSettingsReader.ReadString(e, BaseXmlAttribs.NAM.ToString(), ""));
-                SetCaption(XmlSettingsReader.ReadString(e, BaseXmlAttribs.CAP.ToString(), ""));
-                SetEnabled(XmlSettingsReader.ReadBool(e, BaseXmlAttribs.ENA.ToString(), true));
-                SetPath(parentPath + '.' + XmlSettingsReader.ReadString(e, BaseXmlAttribs.INDX.ToString(), StringTable.GetString(50660)));
-                SetHint(XmlSettingsReader.ReadString(e, BaseXmlAttribs.HINT.ToString(), ""));
-                SetVisible(XmlSettingsReader.ReadString(e, BaseXmlAttribs.VISI.ToString(), StringTable.GetString(50666)));
+                SetName(XmlSettingsReader.ReadString(groupNode, BaseXmlAttribs.NAM.ToString(), ""));
+                SetCaption(XmlSettingsReader.ReadString(groupNode, BaseXmlAttribs.CAP.ToString(), ""));
+                SetEnabled(XmlSettingsReader.ReadBool(groupNode, BaseXmlAttribs.ENA.ToString(), true));
+                SetPath(parentPath + '.' + XmlSettingsReader.ReadString(groupNode, BaseXmlAttribs.INDX.ToString(), StringTable.GetString(50660)));
+                SetHint(XmlSettingsReader.ReadString(groupNode, BaseXmlAttribs.HINT.ToString(), ""));
+                SetVisible(XmlSettingsReader.ReadString(groupNode, BaseXmlAttribs.VISI.ToString(), StringTable.GetString(50666)));
 
-                foreach (XmlNode node in e.ChildNodes)
+                foreach (XmlNode node in groupNode.ChildNodes)
                 {
                     if (node.Name.Equals(BaseXmlNodes.GRP.ToString()))
                     {
                         MenuDefinition group = new MenuDefinition(GetPath());
-                        string error = group.LoadFromXml(node, p);
+                        string error = group.LoadFromXml(node, certificateType);
 
                         if (error.Equals(""))
                         {
@@ -97,13 +97,13 @@ namespace GroupNodes
         }
 
 
-        internal MenuDefinition FindChild(string e)
+        internal MenuDefinition FindChild(string childName)
         {
             if (children == null) return null;
 
-            foreach (MenuDefinition p in children)
+            foreach (MenuDefinition child in children)
             {
-                if (p.Name.ToLower().Equals(e.ToLower())) return p;
+                if (child.Name.ToLower().Equals(childName.ToLower())) return child;
             }
 
             return null;

@@ -17,9 +17,9 @@ namespace PointElements
         {
         }
 
-        public PointObject(Point e)
+        public PointObject(Point point)
         {
-            point = e;
+            this.point = point;
         }
 
         public BaseObjectsTypes Type
@@ -43,21 +43,21 @@ namespace PointElements
             }
         }
 
-        public string ParseFromString(string e)
+        public string ParseFromString(string text)
         {
-            if (string.IsNullOrEmpty(e))
+            if (string.IsNullOrEmpty(text))
                 return StringTable.GetString(54114);
-            if (e.EndsWith(StringTable.GetString(54174)))
-                e = e.Substring(0, e.Length - 1);
-            if (e.StartsWith(StringTable.GetString(54180)))
-                e = e.Substring(1);
+            if (text.EndsWith(StringTable.GetString(54174)))
+                text = text.Substring(0, text.Length - 1);
+            if (text.StartsWith(StringTable.GetString(54180)))
+                text = text.Substring(1);
             try
             {
-                string[] p = Regex.Split(e,
+                string[] parts = Regex.Split(text,
                 StringTable.GetString(54186));
-                p = p.Where(IsNotBlank).ToArray();
-                if (p.Length == 2)
-                    point = new Point(int.Parse(p[0]), int.Parse(p[1]));
+                parts = parts.Where(IsNotBlank).ToArray();
+                if (parts.Length == 2)
+                    point = new Point(int.Parse(parts[0]), int.Parse(parts[1]));
                 else
                     return CoreErrors.InvalidDataSupplied.ToString();
                 return "";
@@ -69,14 +69,14 @@ namespace PointElements
             }
         }
 
-        internal string SaveToXml(TaskXmlFile e,
-        System.Xml.XmlNode p)
+        internal string SaveToXml(TaskXmlFile file,
+        System.Xml.XmlNode node)
         {
-            if (e == null)
+            if (file == null)
                 return StringTable.GetString(54234);
             try
             {
-                e.SetInnerText(p,
+                file.SetInnerText(node,
                 point.ToString());
                 return "";
             }
@@ -97,7 +97,7 @@ namespace PointElements
             return Value;
         }
 
-        private static bool IsNotBlank(string e) => e.Trim().Length > 0;
+        private static bool IsNotBlank(string part) => part.Trim().Length > 0;
     }
 
 }

@@ -30,13 +30,13 @@ namespace ScriptValues
 
         public object Value { get { return value; } set { this.value = value; } }
 
-        public static DoubleObject FromValue(object e)
+        public static DoubleObject FromValue(object value)
         {
             try
             {
-                DoubleObject p = new DoubleObject();
-                p.value = e;
-                return p;
+                DoubleObject result = new DoubleObject();
+                result.value = value;
+                return result;
             }
             catch (Exception ex)
             {
@@ -46,11 +46,11 @@ namespace ScriptValues
         }
 
 
-        internal string WriteXml(TaskXmlFile e, XmlNode p)
+        internal string WriteXml(TaskXmlFile file, XmlNode node)
         {
-            if (e == null) return CoreErrors.InvalidScriptManagerObject.ToString();
+            if (file == null) return CoreErrors.InvalidScriptManagerObject.ToString();
 
-            e.SetInnerText(p, value.ToString());
+            file.SetInnerText(node, value.ToString());
 
             return "";
         }
