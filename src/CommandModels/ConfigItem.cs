@@ -283,20 +283,20 @@ namespace CommandModels
 
 		public string GetFullPath()
 		{
-			string text = "";
+			string fullPath = "";
 			if (this.PathSegments != null)
 			{
-				string[] array = this.PathSegments.ToArray();
-				for (int num = array.Length - 1; num >= 0; num--)
+				string[] segments = this.PathSegments.ToArray();
+				for (int i = segments.Length - 1; i >= 0; i--)
 				{
-					text = text + array[num] + ".";
+					fullPath = fullPath + segments[i] + ".";
 				}
-				if (text.EndsWith("."))
+				if (fullPath.EndsWith("."))
 				{
-					text = text.Substring(0, text.Length - 1);
+					fullPath = fullPath.Substring(0, fullPath.Length - 1);
 				}
 			}
-			return text;
+			return fullPath;
 		}
 
 		public CertificateTypes Certificate
