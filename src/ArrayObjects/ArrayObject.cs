@@ -89,8 +89,8 @@ namespace ArrayObjects
                 xmlDoc.LoadXml(sValue);
                 if (xmlDoc.ChildNodes.Count > 0)
                 {
-                    int len_row = Convert.ToInt32(xmlDoc.DocumentElement.Attributes["len_row"].InnerText);
-                    int len_col = Convert.ToInt32(xmlDoc.DocumentElement.Attributes["len_col"].InnerText);
+                    int len_row = Convert.ToInt32(xmlDoc.DocumentElement.Attributes[Constants.cLenRow].InnerText);
+                    int len_col = Convert.ToInt32(xmlDoc.DocumentElement.Attributes[Constants.cLenCol].InnerText);
                     int row = 0;
                     int col = 0;
                     if (len_row > 0 && len_col > 0)
@@ -109,8 +109,8 @@ namespace ArrayObjects
                             {
                                 if (!(xmlDoc.DocumentElement.ChildNodes[iNode].InnerText.Equals(string.Empty)))
                                 {
-                                    row = Convert.ToInt32(xmlDoc.DocumentElement.ChildNodes[iNode].Attributes["row_no"].InnerText);
-                                    col = Convert.ToInt32(xmlDoc.DocumentElement.ChildNodes[iNode].Attributes["col_no"].InnerText);
+                                    row = Convert.ToInt32(xmlDoc.DocumentElement.ChildNodes[iNode].Attributes[Constants.cRowNo].InnerText);
+                                    col = Convert.ToInt32(xmlDoc.DocumentElement.ChildNodes[iNode].Attributes[Constants.cColNo].InnerText);
                                     arrObject.SetValue(xmlDoc.DocumentElement.ChildNodes[iNode].InnerText, row, col);
                                 }
                             }
