@@ -25,7 +25,7 @@ namespace Rules
                 XmlCategoryModel.CategoryNode category;
                 foreach (XmlNode child in node)
                 {
-                    if (child.Name.Equals( ((BaseXmlNodes)(BaseXmlNodes.TYP)).ToString()))
+                    if (child.Name.Equals( BaseXmlNodes.TYP.ToString()))
                     { 
                          category = new XmlCategoryModel.CategoryNode(BasePath);
                          category.SetOwner(this);

@@ -29,11 +29,11 @@ namespace Validation
         }
         internal string LoadFromXml(XmlNode node)
         {
-            if (node == null) return ((CoreErrors)CoreErrors.InvalidDataSupplied).ToString();
+            if (node == null) return CoreErrors.InvalidDataSupplied.ToString();
             try
             {
                 FullIndex = parentIndex + '.' + XmlConfig.XmlSettingsReader.ReadString(node, BaseXmlAttribs.INDX.ToString(), StringLookup.StringTable.GetString(9692));
-                Pattern = XmlConfig.XmlSettingsReader.ReadString(node, BaseXmlAttribs.RUL.ToString().ToString(), String.Empty);
+                Pattern = XmlConfig.XmlSettingsReader.ReadString(node, BaseXmlAttribs.RUL.ToString(), String.Empty);
                 MinValue = XmlConfig.XmlSettingsReader.ReadInt(node, BaseXmlAttribs.MIN.ToString(), 0);
                 MaxValue = XmlConfig.XmlSettingsReader.ReadInt(node, BaseXmlAttribs.MAX.ToString(), 0);
                 Expression = XmlConfig.XmlSettingsReader.ReadString(node, BaseXmlAttribs.EXP.ToString(), String.Empty);

@@ -28,7 +28,7 @@ namespace XmlCommandSteps
                 return StringTable.GetString(53388);
             bool isReferenced = false;
             refsValue = XmlSettingsReader.ReadString(node,
-            BaseXmlAttribs.REFS.ToString().ToString() ,
+            BaseXmlAttribs.REFS.ToString() ,
             "");
             if (!string.IsNullOrEmpty(refsValue))
             {

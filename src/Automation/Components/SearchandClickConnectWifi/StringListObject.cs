@@ -99,17 +99,17 @@ namespace Automation.Components.SearchandClickConnectWifi
         /// <summary>
         /// parses string to object
         /// </summary>
-        /// <param name="result">value as string</param>
+        /// <param name="xml">value as string</param>
         /// <returns>parsed object</returns>
-        public static StringListObject FromXml(string result)
+        public static StringListObject FromXml(string xml)
         {
             try
             {
-                if (!string.IsNullOrEmpty(result))
+                if (!string.IsNullOrEmpty(xml))
                 {
                     StringListObject list = new StringListObject();
                     list.value.Clear();
-                    list.value = list.ParseList(result);
+                    list.value = list.ParseList(xml);
                     return list;
                 }
 
