@@ -154,9 +154,9 @@ namespace MenuDefinitions
                     }
                     else if ( child.Name.Equals( BaseXmlNodes.REFSWT.ToString( ) ) )
                     {
-                        XmlNodeProcessor oSwitchh = new XmlNodeProcessor( );
+                        XmlNodeProcessor oSwitch = new XmlNodeProcessor( );
 
-                        lastError = oSwitchh.CollectCommands( child, ref children, Name, FullIndex, EventData, ImageId, certificateType );
+                        lastError = oSwitch.CollectCommands( child, ref children, Name, FullIndex, EventData, ImageId, certificateType );
                         if ( lastError != "" )
                             return "Error parsing Reference/Switch node for object: " + Name + ", Error: " + lastError;
                     }
@@ -174,28 +174,28 @@ namespace MenuDefinitions
             if ( Children != null )
             {
                 if ( !Common.IsAddonSourceTechSupport && AddOn ) return null;
-                List<string> oEncryptedFiles = new List<string>( );
+                List<string> oExpectedWords = new List<string>( );
 
                 foreach ( ConfigItem oCommandNode in Children )
                 {
-                    if ( oCommandNode.ExpectedWord != "" && oCommandNode.Enabled && Common.IsMatch( oCommandNode.Visibility, CommandTypes.FileSystem.ToString( ) ) )
-                        oEncryptedFiles.Add( oCommandNode.ExpectedWord );
+                    if ( oCommandNode.ExpectedWord != "" && oCommandNode.Enabled && Common.HasVisibility( oCommandNode.Visibility, CommandTypes.FileSystem.ToString( ) ) )
+                        oExpectedWords.Add( oCommandNode.ExpectedWord );
                 }
-                return oEncryptedFiles.ToArray( );
+                return oExpectedWords.ToArray( );
             }
             return null;
         }
 
-        internal ConfigItem FindChild( String key, String value )
+        internal ConfigItem FindChild( String parentName, String itemName )
         {
             if ( children == null )
                 return null;
-            ConfigItem eFound;
+            ConfigItem found;
             foreach ( ConfigItem oNode in children )
             {
-                eFound = oNode.FindItem( key, value );
-                if ( eFound != null )
-                    return eFound;
+                found = oNode.FindItem( parentName, itemName );
+                if ( found != null )
+                    return found;
             }
             return null;
         }

@@ -30,8 +30,6 @@ namespace Automation.Core.Shared
                 if (part.Trim().Equals(place, StringComparison.OrdinalIgnoreCase)) return true;
             return false;
         }
-
-        internal static bool IsMatch(string visibility, string place) => HasVisibility(visibility, place);
     }
 
     /// <summary>Element and attribute names of an array value in a task file.</summary>
