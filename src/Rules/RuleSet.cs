@@ -28,7 +28,7 @@ namespace Rules
                     if (child.Name.Equals( BaseXmlNodes.TYP.ToString()))
                     { 
                          category = new XmlCategoryModel.CategoryNode(BasePath);
-                         category.SetOwner(this);
+                         category.Parent = this;
                         lastError = category.LoadFromXml(child);
                         if (lastError != String.Empty) return (StringLookup.StringTable.GetString(9996) + Name + StringLookup.StringTable.GetString(10018) + lastError);
                         if (Categories == null) Categories = new List<XmlCategoryModel.CategoryNode>();

@@ -58,10 +58,6 @@ namespace XmlCategoryModel {
             set { parent = value; }
         }
 
-        internal void SetOwner(RuleSet owner) {
-            parent = owner;
-        }
-
         public CategoryNode(string parentIndex) {
             this.parentIndex = parentIndex;
         }
