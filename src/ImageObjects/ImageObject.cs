@@ -55,8 +55,7 @@ namespace ImageObjects
 
         public static ImageObject FromString(String value)
         {
-            ImageObject h = new ImageObject(value);
-            return h;
+            return new ImageObject(value);
         }
 
         internal String WriteToScript(TaskXmlFile script, XmlNode node)

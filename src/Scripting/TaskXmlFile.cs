@@ -113,8 +113,7 @@ namespace Scripting
             {
                 if (Document != null)
                 {
-                    XmlNode node = Document.CreateNode(XmlNodeType.Element, Name, null);
-                    return node;
+                    return Document.CreateNode(XmlNodeType.Element, Name, null);
                 }
                 return null;
             }

@@ -13,8 +13,7 @@ namespace XmlConfig {
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
 			document.Load(fileName);
-			XmlNodeList nodes = document.SelectNodes(xpath);
-			return nodes;
+			return document.SelectNodes(xpath);
 		}
 		private static string GetAttributeValue(XmlNode node, string attributeName, string defaultValue) {
 			if (node != null) {
