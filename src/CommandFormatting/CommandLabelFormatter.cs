@@ -37,34 +37,34 @@ namespace CommandFormatting
                 {
                     string groupOnly = command.Group.ToUpper();
 
-                    if (groupOnly == StringLookup.StringTable.GetString(10056))
+                    if (groupOnly == StringLookup.StringTable.eXCZAxhVH(10056))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(10176);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(10176);
                         command.ImageIndex = 14;
                     }
-                    else if (groupOnly == StringLookup.StringTable.GetString(10070))
+                    else if (groupOnly == StringLookup.StringTable.eXCZAxhVH(10070))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(10192);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(10192);
                         command.ImageIndex = 37;
                     }
-                    else if (groupOnly == StringLookup.StringTable.GetString(10106))
+                    else if (groupOnly == StringLookup.StringTable.eXCZAxhVH(10106))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(10232);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(10232);
                         command.ImageIndex = 48;
                     }
-                    else if (groupOnly == StringLookup.StringTable.GetString(10124))
+                    else if (groupOnly == StringLookup.StringTable.eXCZAxhVH(10124))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(10252);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(10252);
                         command.ImageIndex = 20;
                     }
-                    else if (groupOnly == StringLookup.StringTable.GetString(10144))
+                    else if (groupOnly == StringLookup.StringTable.eXCZAxhVH(10144))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(10274);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(10274);
                         command.ImageIndex = 13;
                     }
-                    else if (groupOnly == StringLookup.StringTable.GetString(10156))
+                    else if (groupOnly == StringLookup.StringTable.eXCZAxhVH(10156))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(10286);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(10286);
                         command.ImageIndex = 20;
                     }
                     else
@@ -80,107 +80,107 @@ namespace CommandFormatting
                 string groupName = command.Group.ToUpper();
                 string commandName = command.Name.ToUpper();
 
-                if (groupName == StringLookup.StringTable.GetString(10306))
+                if (groupName == StringLookup.StringTable.eXCZAxhVH(10306))
                 {
                     if (Common.ProductType == ProductTypes.TA || Common.ProductType == ProductTypes.TAES || Common.ProductType == ProductTypes.TAS)
                     {
                         _customOutput = BuildColorLabel();
                     }
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10332) || groupName == StringLookup.StringTable.GetString(10364) ||
-                         groupName == StringLookup.StringTable.GetString(10404) || groupName == StringLookup.StringTable.GetString(10460))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10332) || groupName == StringLookup.StringTable.eXCZAxhVH(10364) ||
+                         groupName == StringLookup.StringTable.eXCZAxhVH(10404) || groupName == StringLookup.StringTable.eXCZAxhVH(10460))
                 {
                     _customOutput = BuildMessageLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10508) || groupName == StringLookup.StringTable.GetString(10538) ||
-                         groupName == StringLookup.StringTable.GetString(10576) || groupName == StringLookup.StringTable.GetString(10630))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10508) || groupName == StringLookup.StringTable.eXCZAxhVH(10538) ||
+                         groupName == StringLookup.StringTable.eXCZAxhVH(10576) || groupName == StringLookup.StringTable.eXCZAxhVH(10630))
                 {
                     _customOutput = BuildFormLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10676) || groupName == StringLookup.StringTable.GetString(10684) ||
-                         groupName == StringLookup.StringTable.GetString(10700) || groupName == StringLookup.StringTable.GetString(10732))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10676) || groupName == StringLookup.StringTable.eXCZAxhVH(10684) ||
+                         groupName == StringLookup.StringTable.eXCZAxhVH(10700) || groupName == StringLookup.StringTable.eXCZAxhVH(10732))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11342)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11342)))
                         _customOutput = BuildScheduleLabel();
-                    else if (commandName.Equals(StringLookup.StringTable.GetString(11362)))
+                    else if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11362)))
                         _customOutput = BuildFileLocationLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10756))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10756))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11398)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11398)))
                         _customOutput = BuildStoredProcedureLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10770))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10770))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11410)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11410)))
                         _customOutput = BuildLogonLabel(p);
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10794) || groupName == StringLookup.StringTable.GetString(10828) ||
-                         groupName == StringLookup.StringTable.GetString(10870) || groupName == StringLookup.StringTable.GetString(10928))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10794) || groupName == StringLookup.StringTable.eXCZAxhVH(10828) ||
+                         groupName == StringLookup.StringTable.eXCZAxhVH(10870) || groupName == StringLookup.StringTable.eXCZAxhVH(10928))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11434)) || commandName.Equals(StringLookup.StringTable.GetString(11470)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11434)) || commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11470)))
                         _customOutput = BuildSearchLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10978))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10978))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11518)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11518)))
                         _customOutput = BuildColumnsLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(10998))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(10998))
                 {
                     _customOutput = BuildFileLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11008))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11008))
                 {
                     _customOutput = BuildRangeLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11040) || groupName == StringLookup.StringTable.GetString(11080) ||
-                         groupName == StringLookup.StringTable.GetString(11128) || groupName == StringLookup.StringTable.GetString(11192))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11040) || groupName == StringLookup.StringTable.eXCZAxhVH(11080) ||
+                         groupName == StringLookup.StringTable.eXCZAxhVH(11128) || groupName == StringLookup.StringTable.eXCZAxhVH(11192))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11536)) || commandName.Equals(StringLookup.StringTable.GetString(11578)) ||
-                        commandName.Equals(StringLookup.StringTable.GetString(11624)) || commandName.Equals(StringLookup.StringTable.GetString(11666)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11536)) || commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11578)) ||
+                        commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11624)) || commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11666)))
                         _customOutput = BuildDatabaseLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11248))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11248))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11720)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11720)))
                         _customOutput = BuildMaskedTextLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11274))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11274))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11750)) || commandName.Equals(StringLookup.StringTable.GetString(11770)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11750)) || commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11770)))
                         _customOutput = BuildFolderLabel();
-                    else if (commandName.Equals(StringLookup.StringTable.GetString(11804)))
+                    else if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11804)))
                         _customOutput = BuildQueryText();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11282))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11282))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11824)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11824)))
                         _customOutput = BuildRegistryLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11292))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11292))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11848)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11848)))
                         _customOutput = BuildTaskParameterLabel();
-                    else if (commandName.Equals(StringLookup.StringTable.GetString(11874)))
+                    else if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11874)))
                         _customOutput = BuildRunLabel();
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11310))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11310))
                 {
-                    if (commandName.Equals(StringLookup.StringTable.GetString(11900)))
+                    if (commandName.Equals(StringLookup.StringTable.eXCZAxhVH(11900)))
                     {
-                        if (Convert.ToString(command.GetParameter(StringLookup.StringTable.GetString(11942))).Trim().Equals(StringLookup.StringTable.GetString(11960)))
+                        if (Convert.ToString(command.GetParameter(StringLookup.StringTable.eXCZAxhVH(11942))).Trim().Equals(StringLookup.StringTable.eXCZAxhVH(11960)))
                             _customOutput = BuildLinkLabel();
                     }
                 }
-                else if (groupName == StringLookup.StringTable.GetString(11322))
+                else if (groupName == StringLookup.StringTable.eXCZAxhVH(11322))
                 {
-                    if (commandName == StringLookup.StringTable.GetString(11966) || commandName == StringLookup.StringTable.GetString(12000) ||
-                        commandName == StringLookup.StringTable.GetString(12022))
+                    if (commandName == StringLookup.StringTable.eXCZAxhVH(11966) || commandName == StringLookup.StringTable.eXCZAxhVH(12000) ||
+                        commandName == StringLookup.StringTable.eXCZAxhVH(12022))
                     {
                         if (string
                             .IsNullOrEmpty(Convert
-                                .ToString(command.GetParameter(StringLookup.StringTable.GetString(12046)))
+                                .ToString(command.GetParameter(StringLookup.StringTable.eXCZAxhVH(12046)))
                                 .Trim()))
                             _customOutput = BuildStringLabel(command.Name);
                     }
@@ -201,10 +201,10 @@ namespace CommandFormatting
 
             try
             {
-                bool isHashPassword = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(12068)));
-                string password = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(12086)));
-                string userName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(12098)));
-                string domain = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(12108)));
+                bool isHashPassword = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12068)));
+                string password = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12086)));
+                string userName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12098)));
+                string domain = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12108)));
 
                 if (isHashPassword)
                 {
@@ -220,21 +220,21 @@ namespace CommandFormatting
                     finally
                     {
                         if(e)
-                            _customOutput = StringLookup.StringTable.GetString(12122) + maskedPassword + StringLookup.StringTable.GetString(12138) + userName + StringLookup.StringTable.GetString(12172);
+                            _customOutput = StringLookup.StringTable.eXCZAxhVH(12122) + maskedPassword + StringLookup.StringTable.eXCZAxhVH(12138) + userName + StringLookup.StringTable.eXCZAxhVH(12172);
                         else
-                            _customOutput = StringLookup.StringTable.GetString(12178) + maskedPassword + StringLookup.StringTable.GetString(12206) + userName + StringLookup.StringTable.GetString(12220);
+                            _customOutput = StringLookup.StringTable.eXCZAxhVH(12178) + maskedPassword + StringLookup.StringTable.eXCZAxhVH(12206) + userName + StringLookup.StringTable.eXCZAxhVH(12220);
                     }
                 }
                 else
                 {
                     if (e)
-                        _customOutput = StringLookup.StringTable.GetString(12226) + new string('*', password.Length) + StringLookup.StringTable.GetString(12242) + userName + StringLookup.StringTable.GetString(12276);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(12226) + new string('*', password.Length) + StringLookup.StringTable.eXCZAxhVH(12242) + userName + StringLookup.StringTable.eXCZAxhVH(12276);
                     else
-                        _customOutput = StringLookup.StringTable.GetString(12282) + new string('*', password.Length) + StringLookup.StringTable.GetString(12310) + userName + StringLookup.StringTable.GetString(12324);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(12282) + new string('*', password.Length) + StringLookup.StringTable.eXCZAxhVH(12310) + userName + StringLookup.StringTable.eXCZAxhVH(12324);
                 }
 
-                if (!domain.Equals(StringLookup.StringTable.GetString(12330)) && !e)
-                    _customOutput += StringLookup.StringTable.GetString(12336) + domain + StringLookup.StringTable.GetString(12366);
+                if (!domain.Equals(StringLookup.StringTable.eXCZAxhVH(12330)) && !e)
+                    _customOutput += StringLookup.StringTable.eXCZAxhVH(12336) + domain + StringLookup.StringTable.eXCZAxhVH(12366);
             }
             catch
             {
@@ -251,62 +251,62 @@ namespace CommandFormatting
 
             try
             {
-                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(12376)))
+                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(12376)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(12394);
-                    extraMessage = StringLookup.StringTable.GetString(12412);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(12394);
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(12412);
                     _comm.ImageIndex = 12;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(12426)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(12426)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(12436);
-                    extraMessage = StringLookup.StringTable.GetString(12444);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(12436);
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(12444);
                     _comm.ImageIndex = 11;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(12458)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(12458)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(12472);
-                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(12496))))
-                        extraMessage = StringLookup.StringTable.GetString(12514);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(12472);
+                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12496))))
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(12514);
                     else
                         extraMessage = "";
                     _comm.ImageIndex = 18;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(12576)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(12576)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(12602);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(12602);
                     extraMessage = "";
                     _comm.ImageIndex = 60;
                 }
 
                 string commandName = _comm.Name.ToUpper();
-                if (commandName == StringLookup.StringTable.GetString(12628))
+                if (commandName == StringLookup.StringTable.eXCZAxhVH(12628))
                 {
-                    _customOutput = displayImage + StringLookup.StringTable.GetString(12740) + _comm.GetParameter(StringLookup.StringTable.GetString(12770)) +
-                              StringLookup.StringTable.GetString(12798) + _comm.GetParameter(StringLookup.StringTable.GetString(12828)) +
-                              StringLookup.StringTable.GetString(12856) + _comm.GetParameter(StringLookup.StringTable.GetString(12874)) +
-                              StringLookup.StringTable.GetString(12908) + extraMessage;
+                    _customOutput = displayImage + StringLookup.StringTable.eXCZAxhVH(12740) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12770)) +
+                              StringLookup.StringTable.eXCZAxhVH(12798) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12828)) +
+                              StringLookup.StringTable.eXCZAxhVH(12856) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12874)) +
+                              StringLookup.StringTable.eXCZAxhVH(12908) + extraMessage;
                 }
-                else if (commandName == StringLookup.StringTable.GetString(12660))
+                else if (commandName == StringLookup.StringTable.eXCZAxhVH(12660))
                 {
-                    _customOutput = displayImage + StringLookup.StringTable.GetString(12946) + _comm.GetParameter(StringLookup.StringTable.GetString(12966)) +
-                              StringLookup.StringTable.GetString(12996) + _comm.GetParameter(StringLookup.StringTable.GetString(13026)) +
-                              StringLookup.StringTable.GetString(13052) + _comm.GetParameter(StringLookup.StringTable.GetString(13070)) +
-                              StringLookup.StringTable.GetString(13114) + extraMessage;
+                    _customOutput = displayImage + StringLookup.StringTable.eXCZAxhVH(12946) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(12966)) +
+                              StringLookup.StringTable.eXCZAxhVH(12996) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13026)) +
+                              StringLookup.StringTable.eXCZAxhVH(13052) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13070)) +
+                              StringLookup.StringTable.eXCZAxhVH(13114) + extraMessage;
                 }
-                else if (commandName == StringLookup.StringTable.GetString(12688))
+                else if (commandName == StringLookup.StringTable.eXCZAxhVH(12688))
                 {
-                    _customOutput = displayImage + StringLookup.StringTable.GetString(13152) + _comm.GetParameter(StringLookup.StringTable.GetString(13180)) +
-                              StringLookup.StringTable.GetString(13206) + _comm.GetParameter(StringLookup.StringTable.GetString(13236)) +
-                              StringLookup.StringTable.GetString(13258) + _comm.GetParameter(StringLookup.StringTable.GetString(13276)) +
-                              StringLookup.StringTable.GetString(13320) + extraMessage;
+                    _customOutput = displayImage + StringLookup.StringTable.eXCZAxhVH(13152) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13180)) +
+                              StringLookup.StringTable.eXCZAxhVH(13206) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13236)) +
+                              StringLookup.StringTable.eXCZAxhVH(13258) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13276)) +
+                              StringLookup.StringTable.eXCZAxhVH(13320) + extraMessage;
                 }
-                else if (commandName == StringLookup.StringTable.GetString(12716))
+                else if (commandName == StringLookup.StringTable.eXCZAxhVH(12716))
                 {
-                    _customOutput = displayImage + StringLookup.StringTable.GetString(13358) + _comm.GetParameter(StringLookup.StringTable.GetString(13378)) +
-                              StringLookup.StringTable.GetString(13402) + _comm.GetParameter(StringLookup.StringTable.GetString(13432)) +
-                              StringLookup.StringTable.GetString(13456) + _comm.GetParameter(StringLookup.StringTable.GetString(13474)) +
-                              StringLookup.StringTable.GetString(13518) + extraMessage;
+                    _customOutput = displayImage + StringLookup.StringTable.eXCZAxhVH(13358) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13378)) +
+                              StringLookup.StringTable.eXCZAxhVH(13402) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13432)) +
+                              StringLookup.StringTable.eXCZAxhVH(13456) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13474)) +
+                              StringLookup.StringTable.eXCZAxhVH(13518) + extraMessage;
                 }
             }
             catch
@@ -322,54 +322,54 @@ namespace CommandFormatting
 
             try
             {
-                string _packName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13556)));
-                string _spName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13574)));
-                string _paraName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13584)));
-                string _direction = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13594)));
-                string _containerName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13606)));
+                string _packName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13556)));
+                string _spName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13574)));
+                string _paraName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13584)));
+                string _direction = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13594)));
+                string _containerName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13606)));
 
 
-                if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(13618))) == 0)
-                    _customOutput = StringLookup.StringTable.GetString(13634) + _spName + StringLookup.StringTable.GetString(13664);
-                else if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(13674))) == 1)
+                if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13618))) == 0)
+                    _customOutput = StringLookup.StringTable.eXCZAxhVH(13634) + _spName + StringLookup.StringTable.eXCZAxhVH(13664);
+                else if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13674))) == 1)
                 {
                     _customOutput =
-                        StringLookup.StringTable.GetString(13690) +
+                        StringLookup.StringTable.eXCZAxhVH(13690) +
                         _spName +
-                        StringLookup.StringTable.GetString(13726) +
-                        Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(13746))) +
-                        StringLookup.StringTable.GetString(13772);
+                        StringLookup.StringTable.eXCZAxhVH(13726) +
+                        Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(13746))) +
+                        StringLookup.StringTable.eXCZAxhVH(13772);
                 }
 
-                if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13782)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13804)))
-                    _customOutput += StringLookup.StringTable.GetString(13826);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13870)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13892)))
-                    _customOutput += StringLookup.StringTable.GetString(13902);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13944)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(13966)))
-                    _customOutput +=  StringLookup.StringTable.GetString(13992);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14064)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14074)))
-                    _customOutput +=  StringLookup.StringTable.GetString(14096);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14152)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14162)))
-                    _customOutput +=  StringLookup.StringTable.GetString(14172);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14214)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14224)))
-                    _customOutput +=  StringLookup.StringTable.GetString(14250);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14310)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14336)))
-                    _customOutput += StringLookup.StringTable.GetString(14358);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14430)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14456)))
-                    _customOutput +=  StringLookup.StringTable.GetString(14466);
-                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14526)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.GetString(14552)))
-                    _customOutput +=  StringLookup.StringTable.GetString(14578);
+                if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(13782)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(13804)))
+                    _customOutput += StringLookup.StringTable.eXCZAxhVH(13826);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(13870)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(13892)))
+                    _customOutput += StringLookup.StringTable.eXCZAxhVH(13902);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(13944)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(13966)))
+                    _customOutput +=  StringLookup.StringTable.eXCZAxhVH(13992);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14064)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14074)))
+                    _customOutput +=  StringLookup.StringTable.eXCZAxhVH(14096);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14152)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14162)))
+                    _customOutput +=  StringLookup.StringTable.eXCZAxhVH(14172);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14214)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14224)))
+                    _customOutput +=  StringLookup.StringTable.eXCZAxhVH(14250);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14310)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14336)))
+                    _customOutput += StringLookup.StringTable.eXCZAxhVH(14358);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14430)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14456)))
+                    _customOutput +=  StringLookup.StringTable.eXCZAxhVH(14466);
+                else if (_direction.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14526)) && _containerName.Trim().ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(14552)))
+                    _customOutput +=  StringLookup.StringTable.eXCZAxhVH(14578);
                 else
                     _customOutput =
                             _customOutput +
-                            StringLookup.StringTable.GetString(14624) +
+                            StringLookup.StringTable.eXCZAxhVH(14624) +
                             _direction +
-                            StringLookup.StringTable.GetString(14644) +
+                            StringLookup.StringTable.eXCZAxhVH(14644) +
                             _containerName +
-                            StringLookup.StringTable.GetString(14656);
-                if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(14662))) == 0)
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(14678) + _paraName + StringLookup.StringTable.GetString(14712);
-                _customOutput = _customOutput + StringLookup.StringTable.GetString(14718) + _packName;
+                            StringLookup.StringTable.eXCZAxhVH(14656);
+                if (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(14662))) == 0)
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(14678) + _paraName + StringLookup.StringTable.eXCZAxhVH(14712);
+                _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(14718) + _packName;
             }
             catch
             {
@@ -386,131 +386,131 @@ namespace CommandFormatting
 
             try
             {
-                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(14744)))
+                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(14744)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(14760);
-                    extraMessage = StringLookup.StringTable.GetString(14798);
-                    extraMessage += (string.Concat(StringLookup.StringTable.GetString(14812) , _comm.GetParameter(StringLookup.StringTable.GetString(14818))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(14830))) != 0) ? StringLookup.StringTable.GetString(14842) + _comm.GetParameter(StringLookup.StringTable.GetString(14872)).ToString() + StringLookup.StringTable.GetString(14884) : "";
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(14760);
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(14798);
+                    extraMessage += (string.Concat(StringLookup.StringTable.eXCZAxhVH(14812) , _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(14818))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(14830))) != 0) ? StringLookup.StringTable.eXCZAxhVH(14842) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(14872)).ToString() + StringLookup.StringTable.eXCZAxhVH(14884) : "";
                     _comm.ImageIndex = 12;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(14946)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(14946)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(14954);
-                    extraMessage = StringLookup.StringTable.GetString(14982);
-                    extraMessage += (string.Concat(StringLookup.StringTable.GetString(14996) , _comm.GetParameter(StringLookup.StringTable.GetString(15002))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15014))) != 0) ? StringLookup.StringTable.GetString(15026) + _comm.GetParameter(StringLookup.StringTable.GetString(15056)).ToString() + StringLookup.StringTable.GetString(15068) : "";
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(14954);
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(14982);
+                    extraMessage += (string.Concat(StringLookup.StringTable.eXCZAxhVH(14996) , _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15002))) != null && Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15014))) != 0) ? StringLookup.StringTable.eXCZAxhVH(15026) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15056)).ToString() + StringLookup.StringTable.eXCZAxhVH(15068) : "";
                     _comm.ImageIndex = 11;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(15130)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(15130)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(15142);
-                    if(Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(15186))))
-                        extraMessage = StringLookup.StringTable.GetString(15204);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(15142);
+                    if(Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15186))))
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(15204);
                     else
                         extraMessage = "";
                     _comm.ImageIndex = 18;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(15266)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(15266)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(15290);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(15290);
                     extraMessage = "";
                     _comm.ImageIndex = 60;
                 }
-                string scheduleKind = _comm.GetParameter(StringLookup.StringTable.GetString(15336)).ToString();
-                if (scheduleKind == StringLookup.StringTable.GetString(15360))
+                string scheduleKind = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15336)).ToString();
+                if (scheduleKind == StringLookup.StringTable.eXCZAxhVH(15360))
                 {
                     _customOutput = displayImage +
-                           StringLookup.StringTable.GetString(15372) +
-                                  _comm.GetParameter(StringLookup.StringTable.GetString(15382)) +
-                           StringLookup.StringTable.GetString(15402) + extraMessage;
+                           StringLookup.StringTable.eXCZAxhVH(15372) +
+                                  _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15382)) +
+                           StringLookup.StringTable.eXCZAxhVH(15402) + extraMessage;
                 }
-                else if (scheduleKind == StringLookup.StringTable.GetString(15366))
+                else if (scheduleKind == StringLookup.StringTable.eXCZAxhVH(15366))
                 {
                     _customOutput = displayImage +
-                           StringLookup.StringTable.GetString(15444) +
-                                  _comm.GetParameter(StringLookup.StringTable.GetString(15454)) +
-                           StringLookup.StringTable.GetString(15474) + extraMessage;
+                           StringLookup.StringTable.eXCZAxhVH(15444) +
+                                  _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15454)) +
+                           StringLookup.StringTable.eXCZAxhVH(15474) + extraMessage;
                 }
                 else
                 {
                     _customOutput = displayImage +
-                           StringLookup.StringTable.GetString(15514) +
-                                  _comm.GetParameter(StringLookup.StringTable.GetString(15524)) +
-                           StringLookup.StringTable.GetString(15544) + extraMessage;
+                           StringLookup.StringTable.eXCZAxhVH(15514) +
+                                  _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15524)) +
+                           StringLookup.StringTable.eXCZAxhVH(15544) + extraMessage;
                 }
 
                 object parmRows;
-                parmRows = _comm.GetParameter(StringLookup.StringTable.GetString(15586));
-                if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15600))) == 1))
+                parmRows = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15586));
+                if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15600))) == 1))
                 {
-                    int ByEvery = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15614)));
-                    int ByHour = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15626)));
-                    int ByMinute = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15640)));
-                    int BySecond = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15658)));
+                    int ByEvery = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15614)));
+                    int ByHour = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15626)));
+                    int ByMinute = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15640)));
+                    int BySecond = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15658)));
 
-                    _customOutput += StringLookup.StringTable.GetString(15676);
+                    _customOutput += StringLookup.StringTable.eXCZAxhVH(15676);
                     if (ByEvery > 0)
                     {
                         _customOutput += ByEvery.ToString();
                         if(ByEvery==1)
-                            _customOutput += StringLookup.StringTable.GetString(15696);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15696);
                         else
-                            _customOutput += StringLookup.StringTable.GetString(15708);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15708);
                     }
                     if (ByHour > 0)
                     {
                         if (ByEvery > 0)
                         {
                             if ((ByMinute > 0) || (BySecond > 0))
-                                _customOutput += StringLookup.StringTable.GetString(15722);
+                                _customOutput += StringLookup.StringTable.eXCZAxhVH(15722);
                             else
-                                _customOutput += StringLookup.StringTable.GetString(15730);
+                                _customOutput += StringLookup.StringTable.eXCZAxhVH(15730);
                         }
                         _customOutput += ByHour.ToString();
                         if (ByHour == 1)
-                            _customOutput += StringLookup.StringTable.GetString(15744);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15744);
                         else
-                            _customOutput += StringLookup.StringTable.GetString(15758);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15758);
                     }
                     if (ByMinute > 0)
                     {
                         if ((ByEvery > 0) || (ByHour > 0))
                         {
                             if (BySecond > 0)
-                                _customOutput += StringLookup.StringTable.GetString(15774);
+                                _customOutput += StringLookup.StringTable.eXCZAxhVH(15774);
                             else
-                                _customOutput += StringLookup.StringTable.GetString(15782);
+                                _customOutput += StringLookup.StringTable.eXCZAxhVH(15782);
 
                         }
                         _customOutput += ByMinute.ToString();
                         if (ByMinute == 1)
-                            _customOutput += StringLookup.StringTable.GetString(15796);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15796);
                         else
-                            _customOutput += StringLookup.StringTable.GetString(15814);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15814);
                     }
                     if (BySecond > 0)
                     {
                         if ((ByEvery > 0) || (ByHour > 0) || (ByMinute > 0))
-                            _customOutput +=  StringLookup.StringTable.GetString(15834);
+                            _customOutput +=  StringLookup.StringTable.eXCZAxhVH(15834);
                         _customOutput += BySecond.ToString();
                         if (BySecond == 1)
-                            _customOutput += StringLookup.StringTable.GetString(15848);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15848);
                         else
-                            _customOutput += StringLookup.StringTable.GetString(15866);
+                            _customOutput += StringLookup.StringTable.eXCZAxhVH(15866);
                     }
 
                 }
-                else if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15886))) == 2))
+                else if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15886))) == 2))
                 {
-                    string startTime = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(15900)));
-                    string endTime = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(15914)));
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(15928) + startTime + StringLookup.StringTable.GetString(15950) + endTime + StringLookup.StringTable.GetString(15964);
+                    string startTime = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15900)));
+                    string endTime = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15914)));
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(15928) + startTime + StringLookup.StringTable.eXCZAxhVH(15950) + endTime + StringLookup.StringTable.eXCZAxhVH(15964);
                 }
-                else if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(15978))) == 3))
+                else if (!string.IsNullOrEmpty(Convert.ToString(parmRows)) && (Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15978))) == 3))
                 {
-                    string time = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(15992)));
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(16004) + time + StringLookup.StringTable.GetString(16024);
+                    string time = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(15992)));
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(16004) + time + StringLookup.StringTable.eXCZAxhVH(16024);
                 }
-                _customOutput = _customOutput + StringLookup.StringTable.GetString(16038) + extraMessage;
+                _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(16038) + extraMessage;
             }
             catch
             {
@@ -527,89 +527,89 @@ namespace CommandFormatting
                 {
                     case 1:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16044), StringLookup.StringTable.GetString(16070), topLabel);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16044), StringLookup.StringTable.eXCZAxhVH(16070), topLabel);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16088), StringLookup.StringTable.GetString(16114), topParam);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16088), StringLookup.StringTable.eXCZAxhVH(16114), topParam);
 	                    else if (!tl.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16132), StringLookup.StringTable.GetString(16158), tl);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16132), StringLookup.StringTable.eXCZAxhVH(16158), tl);
                         break;
                     case 2:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16176), StringLookup.StringTable.GetString(16202), topLabel);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16176), StringLookup.StringTable.eXCZAxhVH(16202), topLabel);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16228), StringLookup.StringTable.GetString(16254), topParam);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16228), StringLookup.StringTable.eXCZAxhVH(16254), topParam);
 	                    else if (!tl.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16280), StringLookup.StringTable.GetString(16306), tl);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16280), StringLookup.StringTable.eXCZAxhVH(16306), tl);
                         break;
                     case 3:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16332), StringLookup.StringTable.GetString(16366), topLabel, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16332), StringLookup.StringTable.eXCZAxhVH(16366), topLabel, topParamB);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16380), StringLookup.StringTable.GetString(16414), topParam, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16380), StringLookup.StringTable.eXCZAxhVH(16414), topParam, topParamB);
 	                    else if (!tl.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16428), StringLookup.StringTable.GetString(16462), tl, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16428), StringLookup.StringTable.eXCZAxhVH(16462), tl, topParamB);
                         break;
                     case 4:
 						if (!topLabel.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16476), StringLookup.StringTable.GetString(16510), topLabel, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16476), StringLookup.StringTable.eXCZAxhVH(16510), topLabel, topParamB);
 						else if (!topParam.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16530), StringLookup.StringTable.GetString(16564), topParam, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16530), StringLookup.StringTable.eXCZAxhVH(16564), topParam, topParamB);
 						else if (!tl.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16584), StringLookup.StringTable.GetString(16618), tl, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16584), StringLookup.StringTable.eXCZAxhVH(16618), tl, topParamB);
                         break;
                     case 5:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16638), StringLookup.StringTable.GetString(16672), topLabel, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16638), StringLookup.StringTable.eXCZAxhVH(16672), topLabel, topParamB);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16694), StringLookup.StringTable.GetString(16728), topParam, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16694), StringLookup.StringTable.eXCZAxhVH(16728), topParam, topParamB);
 	                    else if (!tl.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16750), StringLookup.StringTable.GetString(16784), tl, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16750), StringLookup.StringTable.eXCZAxhVH(16784), tl, topParamB);
                         break;
                     case 6:
 						if (!topLabel.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16806), StringLookup.StringTable.GetString(16840), topLabel, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16806), StringLookup.StringTable.eXCZAxhVH(16840), topLabel, topParamB);
 						else if (!topParam.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16856), StringLookup.StringTable.GetString(16890), topParam, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16856), StringLookup.StringTable.eXCZAxhVH(16890), topParam, topParamB);
 						else if (!tl.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16906), StringLookup.StringTable.GetString(16940), tl, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16906), StringLookup.StringTable.eXCZAxhVH(16940), tl, topParamB);
                         break;
                     case 7:
 						if (!topLabel.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(16956), StringLookup.StringTable.GetString(16992), topLabel, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(16956), StringLookup.StringTable.eXCZAxhVH(16992), topLabel, topParamB);
 						else if (!topParam.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17014), StringLookup.StringTable.GetString(17050), topParam, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17014), StringLookup.StringTable.eXCZAxhVH(17050), topParam, topParamB);
 						else if (!tl.Equals(string.Empty))
-							stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17072), StringLookup.StringTable.GetString(17108), tl, topParamB);
+							stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17072), StringLookup.StringTable.eXCZAxhVH(17108), tl, topParamB);
                         break;
                     case 8:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17130), StringLookup.StringTable.GetString(17164), topLabel, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17130), StringLookup.StringTable.eXCZAxhVH(17164), topLabel, topParamB);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17184), StringLookup.StringTable.GetString(17218), topParam, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17184), StringLookup.StringTable.eXCZAxhVH(17218), topParam, topParamB);
 	                    else if (!tl.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17238), StringLookup.StringTable.GetString(17272), tl, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17238), StringLookup.StringTable.eXCZAxhVH(17272), tl, topParamB);
                         break;
                     case 9:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17292), StringLookup.StringTable.GetString(17318), topLabel);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17292), StringLookup.StringTable.eXCZAxhVH(17318), topLabel);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17338), StringLookup.StringTable.GetString(17364), topParam);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17338), StringLookup.StringTable.eXCZAxhVH(17364), topParam);
 	                    else if (!tl.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17384), StringLookup.StringTable.GetString(17410), tl);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17384), StringLookup.StringTable.eXCZAxhVH(17410), tl);
                         break;
                     case 10:
 	                    if (!topLabel.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17430), StringLookup.StringTable.GetString(17466), topLabel, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17430), StringLookup.StringTable.eXCZAxhVH(17466), topLabel, topParamB);
 	                    else if (!topParam.Equals(string.Empty))
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17480), StringLookup.StringTable.GetString(17516), topParam, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17480), StringLookup.StringTable.eXCZAxhVH(17516), topParam, topParamB);
 	                    else if (!tl.Equals(string.Empty))
-	                            stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17530), StringLookup.StringTable.GetString(17566), tl, topParamB);
+	                            stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17530), StringLookup.StringTable.eXCZAxhVH(17566), tl, topParamB);
                         break;
                     case 11:
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17580), StringLookup.StringTable.GetString(17602), topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17580), StringLookup.StringTable.eXCZAxhVH(17602), topParamB);
                         break;
                     case 13:
-	                        stringReplacer.AppendFormat(StringLookup.StringTable.GetString(17622), StringLookup.StringTable.GetString(17644) + EnvironmentVariables.exp8Cn9Rp, topParamB);
+	                        stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(17622), StringLookup.StringTable.eXCZAxhVH(17644) + EnvironmentVariables.exp8Cn9Rp, topParamB);
                         break;
                 }
             }
@@ -623,53 +623,53 @@ namespace CommandFormatting
 
             try
             {
-                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(17670)))
+                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(17670)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(17686) + EnvironmentVariables.exp8Cn9Rp;
-                    extraMessage = StringLookup.StringTable.GetString(17714);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(17686) + EnvironmentVariables.exp8Cn9Rp;
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(17714);
                     _comm.ImageIndex = 12;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(17728)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(17728)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(17736) + EnvironmentVariables.exp8Cn9Rp;
-                    extraMessage = StringLookup.StringTable.GetString(17754);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(17736) + EnvironmentVariables.exp8Cn9Rp;
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(17754);
                     _comm.ImageIndex = 11;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(17768)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(17768)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(17780) + EnvironmentVariables.exp8Cn9Rp;
-                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(17814))))
-                        extraMessage = StringLookup.StringTable.GetString(17832);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(17780) + EnvironmentVariables.exp8Cn9Rp;
+                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(17814))))
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(17832);
                     else
                         extraMessage = "";
                     _comm.ImageIndex = 18;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(17894)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(17894)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(17920) + EnvironmentVariables.exp8Cn9Rp + ' ';
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(17920) + EnvironmentVariables.exp8Cn9Rp + ' ';
                     extraMessage = "";
                     _comm.ImageIndex = 60;
                 }
 
-                if (_comm.Name.ToLower().Equals(StringLookup.StringTable.GetString(17956)))
-                    displayImage += StringLookup.StringTable.GetString(17992);
+                if (_comm.Name.ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(17956)))
+                    displayImage += StringLookup.StringTable.eXCZAxhVH(17992);
                 else
-                    displayImage += StringLookup.StringTable.GetString(18012);
+                    displayImage += StringLookup.StringTable.eXCZAxhVH(18012);
 
                 System.Text.StringBuilder stringReplacer = new System.Text.StringBuilder();
-                int ci = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(18048)));
-                string tt = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18076)));
-                string tr = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18094)));
-                string topLabel = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18116)));
-                string topParam = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18142)));
-                string tl = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18164)));
-                string topParamB = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18198)));
+                int ci = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18048)));
+                string tt = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18076)));
+                string tr = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18094)));
+                string topLabel = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18116)));
+                string topParam = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18142)));
+                string tl = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18164)));
+                string topParamB = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18198)));
 
                 AppendPositionText(ref stringReplacer, ci, topLabel, topParam, tl, topParamB);
 
                 
                 string labeller = tr.Length > 0 ? tr : tt;
-                stringReplacer.AppendFormat(StringLookup.StringTable.GetString(18226), labeller);
+                stringReplacer.AppendFormat(StringLookup.StringTable.eXCZAxhVH(18226), labeller);
 
 
                 disResult = displayImage + stringReplacer.ToString() + extraMessage;
@@ -690,42 +690,42 @@ namespace CommandFormatting
 
             try
             {
-                int sbType = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(18276)));
+                int sbType = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18276)));
                 if (sbType == 2)
                 {
-                    if (Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18304))) == StringLookup.StringTable.GetString(18320))
+                    if (Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18304))) == StringLookup.StringTable.eXCZAxhVH(18320))
                     {
-                        displayImage = StringLookup.StringTable.GetString(18326);
-                        extraMessage = StringLookup.StringTable.GetString(18348);
+                        displayImage = StringLookup.StringTable.eXCZAxhVH(18326);
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(18348);
                     }
-                    else if (Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18356))) == StringLookup.StringTable.GetString(18372))
+                    else if (Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18356))) == StringLookup.StringTable.eXCZAxhVH(18372))
                     {
-                        displayImage = StringLookup.StringTable.GetString(18380);
-                        extraMessage = StringLookup.StringTable.GetString(18408);
+                        displayImage = StringLookup.StringTable.eXCZAxhVH(18380);
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(18408);
                     }
                     else
                         return disResult;
 
                     System.Text.StringBuilder stringReplacer = new System.Text.StringBuilder();
 
-                    string tb = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18420)));
-                    string rightLabel = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18438)));
-                    string bottomLabel = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18460)));
-                    string firstName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18486)));
-                    string middleName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18508)));
-                    string title = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(18542)));
+                    string tb = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18420)));
+                    string rightLabel = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18438)));
+                    string bottomLabel = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18460)));
+                    string firstName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18486)));
+                    string middleName = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18508)));
+                    string title = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18542)));
                     string bottomText = rightLabel.Length > 0 ? rightLabel : tb;
 
 
                     disResult = displayImage +
-                                 StringLookup.StringTable.GetString(18568) +
+                                 StringLookup.StringTable.eXCZAxhVH(18568) +
                                  string.Empty.PadLeft(title.Length, '*') +
-                                 StringLookup.StringTable.GetString(18574) + extraMessage +
-                                 StringLookup.StringTable.GetString(18582) +
+                                 StringLookup.StringTable.eXCZAxhVH(18574) + extraMessage +
+                                 StringLookup.StringTable.eXCZAxhVH(18582) +
                                  bottomLabel +
-                                 StringLookup.StringTable.GetString(18588) +
+                                 StringLookup.StringTable.eXCZAxhVH(18588) +
                                  bottomText +
-                                 StringLookup.StringTable.GetString(18626);
+                                 StringLookup.StringTable.eXCZAxhVH(18626);
                 }
                 return disResult;
             }
@@ -743,49 +743,49 @@ namespace CommandFormatting
 
             try
             {
-                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(18632)))
+                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(18632)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(18648) + EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
-                    extraMessage = StringLookup.StringTable.GetString(18684);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(18648) + EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(18684);
                     _comm.ImageIndex = 12;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(18698)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(18698)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(18706) + EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
-                    extraMessage = StringLookup.StringTable.GetString(18732);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(18706) + EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(18732);
                     _comm.ImageIndex = 11;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(18746)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(18746)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(18758) + EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
-                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(18800))))
-                        extraMessage = StringLookup.StringTable.GetString(18818);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(18758) + EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
+                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(18800))))
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(18818);
                     else
                         extraMessage = "";
                     _comm.ImageIndex = 18;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(18880)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(18880)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(18906) +EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(18906) +EnvironmentVariables.exp8Cn9Rp.ToLower() + ' ';
                     extraMessage = "";
                     _comm.ImageIndex = 60;
                 }
 
-                if (_comm.Name.ToLower().Equals(StringLookup.StringTable.GetString(18950)))
-                    displayImage += StringLookup.StringTable.GetString(18992);
+                if (_comm.Name.ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(18950)))
+                    displayImage += StringLookup.StringTable.eXCZAxhVH(18992);
 
-                else if (_comm.Name.ToLower().Equals(StringLookup.StringTable.GetString(19014)))
-                    displayImage += StringLookup.StringTable.GetString(19068);
+                else if (_comm.Name.ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(19014)))
+                    displayImage += StringLookup.StringTable.eXCZAxhVH(19068);
 
-                else if (_comm.Name.ToLower().Equals(StringLookup.StringTable.GetString(19106)))
-                    displayImage += StringLookup.StringTable.GetString(19148);
-                else if (_comm.Name.ToLower().Equals(StringLookup.StringTable.GetString(19176)))
-                    displayImage += StringLookup.StringTable.GetString(19222);
+                else if (_comm.Name.ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(19106)))
+                    displayImage += StringLookup.StringTable.eXCZAxhVH(19148);
+                else if (_comm.Name.ToLower().Equals(StringLookup.StringTable.eXCZAxhVH(19176)))
+                    displayImage += StringLookup.StringTable.eXCZAxhVH(19222);
 
                 System.Text.StringBuilder stringReplacer = new System.Text.StringBuilder();
-                string tb = _comm.GetParameter(StringLookup.StringTable.GetString(19258)).ToString();
-                string leftLabel = _comm.GetParameter(StringLookup.StringTable.GetString(19284)).ToString();
-                disResult = displayImage + tb + StringLookup.StringTable.GetString(19310) + leftLabel + StringLookup.StringTable.GetString(19350) + extraMessage;
+                string tb = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19258)).ToString();
+                string leftLabel = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19284)).ToString();
+                disResult = displayImage + tb + StringLookup.StringTable.eXCZAxhVH(19310) + leftLabel + StringLookup.StringTable.eXCZAxhVH(19350) + extraMessage;
                 return disResult;
             }
             catch (Exception)
@@ -799,31 +799,31 @@ namespace CommandFormatting
             try
             {
                 string _customOutput = "";
-                string Heading = StringLookup.StringTable.GetString(19356);
-                string Color = StringLookup.StringTable.GetString(19380);
+                string Heading = StringLookup.StringTable.eXCZAxhVH(19356);
+                string Color = StringLookup.StringTable.eXCZAxhVH(19380);
 
                 string operation = commandName.ToUpper();
-                if (operation == StringLookup.StringTable.GetString(19402))
+                if (operation == StringLookup.StringTable.eXCZAxhVH(19402))
                 {
-                    Heading += StringLookup.StringTable.GetString(19482);
-                    _customOutput = Heading + StringLookup.StringTable.GetString(19528) + Color +
-                                      StringLookup.StringTable.GetString(19534) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19564))).Trim() +
-                                      StringLookup.StringTable.GetString(19574) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19604))).Trim() +
-                                      StringLookup.StringTable.GetString(19622);
+                    Heading += StringLookup.StringTable.eXCZAxhVH(19482);
+                    _customOutput = Heading + StringLookup.StringTable.eXCZAxhVH(19528) + Color +
+                                      StringLookup.StringTable.eXCZAxhVH(19534) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19564))).Trim() +
+                                      StringLookup.StringTable.eXCZAxhVH(19574) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19604))).Trim() +
+                                      StringLookup.StringTable.eXCZAxhVH(19622);
                 }
-                else if (operation == StringLookup.StringTable.GetString(19436))
+                else if (operation == StringLookup.StringTable.eXCZAxhVH(19436))
                 {
-                    Heading += StringLookup.StringTable.GetString(19628);
-                    _customOutput = Heading + StringLookup.StringTable.GetString(19658) + Color +
-                                      StringLookup.StringTable.GetString(19664) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19694))).Trim() +
-                                      StringLookup.StringTable.GetString(19704);
+                    Heading += StringLookup.StringTable.eXCZAxhVH(19628);
+                    _customOutput = Heading + StringLookup.StringTable.eXCZAxhVH(19658) + Color +
+                                      StringLookup.StringTable.eXCZAxhVH(19664) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19694))).Trim() +
+                                      StringLookup.StringTable.eXCZAxhVH(19704);
                 }
-                else if (operation == StringLookup.StringTable.GetString(19458))
+                else if (operation == StringLookup.StringTable.eXCZAxhVH(19458))
                 {
-                    Heading += StringLookup.StringTable.GetString(19710);
-                    _customOutput = Heading + StringLookup.StringTable.GetString(19750) + Color +
-                                      StringLookup.StringTable.GetString(19756) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19786))).Trim() +
-                                      StringLookup.StringTable.GetString(19796);
+                    Heading += StringLookup.StringTable.eXCZAxhVH(19710);
+                    _customOutput = Heading + StringLookup.StringTable.eXCZAxhVH(19750) + Color +
+                                      StringLookup.StringTable.eXCZAxhVH(19756) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19786))).Trim() +
+                                      StringLookup.StringTable.eXCZAxhVH(19796);
                 }
                 return _customOutput;
             }
@@ -838,15 +838,15 @@ namespace CommandFormatting
             try
             {
                 string _customOutput = "";
-                string label = StringLookup.StringTable.GetString(19802);
-                string link = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19830))).Trim();
-                string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19842))).Trim();
-                string sqlParam = StringLookup.StringTable.GetString(19854);
-                string withinTan = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(19866))) ? StringLookup.StringTable.GetString(19876) : "";
-                string equ = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(19886))).Trim().Equals(StringLookup.StringTable.GetString(19916)) ? StringLookup.StringTable.GetString(19934) : StringLookup.StringTable.GetString(19922);
-                string disp = link + StringLookup.StringTable.GetString(19958) + sp + StringLookup.StringTable.GetString(19988) + withinTan +
-                              StringLookup.StringTable.GetString(19996) + sqlParam + StringLookup.StringTable.GetString(20026) + equ + StringLookup.StringTable.GetString(20066);
-                _customOutput = label + StringLookup.StringTable.GetString(20072) + disp;
+                string label = StringLookup.StringTable.eXCZAxhVH(19802);
+                string link = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19830))).Trim();
+                string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19842))).Trim();
+                string sqlParam = StringLookup.StringTable.eXCZAxhVH(19854);
+                string withinTan = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19866))) ? StringLookup.StringTable.eXCZAxhVH(19876) : "";
+                string equ = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(19886))).Trim().Equals(StringLookup.StringTable.eXCZAxhVH(19916)) ? StringLookup.StringTable.eXCZAxhVH(19934) : StringLookup.StringTable.eXCZAxhVH(19922);
+                string disp = link + StringLookup.StringTable.eXCZAxhVH(19958) + sp + StringLookup.StringTable.eXCZAxhVH(19988) + withinTan +
+                              StringLookup.StringTable.eXCZAxhVH(19996) + sqlParam + StringLookup.StringTable.eXCZAxhVH(20026) + equ + StringLookup.StringTable.eXCZAxhVH(20066);
+                _customOutput = label + StringLookup.StringTable.eXCZAxhVH(20072) + disp;
 
                 return _customOutput;
             }
@@ -861,17 +861,17 @@ namespace CommandFormatting
             try
             {
                 string _customOutput_1 = "";
-                string _customOutput = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(20124))).Trim();
+                string _customOutput = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(20124))).Trim();
                 
                 if (!_customOutput.Equals(""))
                 {
-                    if (_customOutput.Contains(StringLookup.StringTable.GetString(20138)))
+                    if (_customOutput.Contains(StringLookup.StringTable.eXCZAxhVH(20138)))
                     {
-                        if (_customOutput.Contains(StringLookup.StringTable.GetString(20144)))
+                        if (_customOutput.Contains(StringLookup.StringTable.eXCZAxhVH(20144)))
                         {
-                            if (!_customOutput.Contains(StringLookup.StringTable.GetString(20150)))
+                            if (!_customOutput.Contains(StringLookup.StringTable.eXCZAxhVH(20150)))
                             {
-                                _customOutput_1 = StringLookup.StringTable.GetString(20156) + _customOutput + StringLookup.StringTable.GetString(20220);
+                                _customOutput_1 = StringLookup.StringTable.eXCZAxhVH(20156) + _customOutput + StringLookup.StringTable.eXCZAxhVH(20220);
                             }
                             else
                             {
@@ -880,40 +880,40 @@ namespace CommandFormatting
                                     _customOutput.Length - (_customOutput.Length - k));
                                 string arguments = _customOutput.Substring(k + 1,
                                     _customOutput.Length - (k + 1));
-                                _customOutput_1 = StringLookup.StringTable.GetString(20226) + file +
-                                                  StringLookup.StringTable.GetString(20320) +
-                                                  arguments + StringLookup.StringTable.GetString(20358);
+                                _customOutput_1 = StringLookup.StringTable.eXCZAxhVH(20226) + file +
+                                                  StringLookup.StringTable.eXCZAxhVH(20320) +
+                                                  arguments + StringLookup.StringTable.eXCZAxhVH(20358);
                             }
                         }
                         else
                         {
-                            _customOutput_1 = StringLookup.StringTable.GetString(20364) + _customOutput + StringLookup.StringTable.GetString(20428);
+                            _customOutput_1 = StringLookup.StringTable.eXCZAxhVH(20364) + _customOutput + StringLookup.StringTable.eXCZAxhVH(20428);
                         }
                     }
                     else
                     {
-                        if (_customOutput.EndsWith(StringLookup.StringTable.GetString(20434)))
+                        if (_customOutput.EndsWith(StringLookup.StringTable.eXCZAxhVH(20434)))
                         {
-                            if (_customOutput.Contains(StringLookup.StringTable.GetString(20440)))
+                            if (_customOutput.Contains(StringLookup.StringTable.eXCZAxhVH(20440)))
                             {
                                 int k = _customOutput.LastIndexOf('/');
                                 string file = _customOutput.Substring(0,
                                     _customOutput.Length - (_customOutput.Length - k));
                                 string arguments = _customOutput.Substring(k + 1,
                                     _customOutput.Length - (k + 1));
-                                _customOutput_1 = StringLookup.StringTable.GetString(20446) + file +
-                                                  StringLookup.StringTable.GetString(20540) +
-                                                  arguments + StringLookup.StringTable.GetString(20578);
+                                _customOutput_1 = StringLookup.StringTable.eXCZAxhVH(20446) + file +
+                                                  StringLookup.StringTable.eXCZAxhVH(20540) +
+                                                  arguments + StringLookup.StringTable.eXCZAxhVH(20578);
                             }
                             else
                             {
-                                _customOutput_1 = StringLookup.StringTable.GetString(20584) + _customOutput +
-                                                  StringLookup.StringTable.GetString(20648);
+                                _customOutput_1 = StringLookup.StringTable.eXCZAxhVH(20584) + _customOutput +
+                                                  StringLookup.StringTable.eXCZAxhVH(20648);
                             }
                         }
                         else
                         {
-                            _customOutput_1 = StringLookup.StringTable.GetString(20654) + _customOutput + StringLookup.StringTable.GetString(20718);
+                            _customOutput_1 = StringLookup.StringTable.eXCZAxhVH(20654) + _customOutput + StringLookup.StringTable.eXCZAxhVH(20718);
                         }
                     }
                 }
@@ -930,40 +930,40 @@ namespace CommandFormatting
             try
             {
                 string _customOutput = "";
-                string parmname = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(20724))).Trim();
-                string parvalue = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(20738))).Trim();
+                string parmname = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(20724))).Trim();
+                string parvalue = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(20738))).Trim();
                 if (!parmname.Equals("") || !parvalue.Equals(""))
                 {
-                    if (parmname.Contains(StringLookup.StringTable.GetString(20748)))
+                    if (parmname.Contains(StringLookup.StringTable.eXCZAxhVH(20748)))
                     {
                         String[] arguments;
                         arguments = parmname.Split('*');
                         string file = "";
                         if (arguments[0].Length > 0)
                             file = arguments[0].Substring(0, arguments[0].Length - 1);
-                        _customOutput = StringLookup.StringTable.GetString(20754) + file +
-                                           StringLookup.StringTable.GetString(20828) +
-                                           parmname + StringLookup.StringTable.GetString(20866);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(20754) + file +
+                                           StringLookup.StringTable.eXCZAxhVH(20828) +
+                                           parmname + StringLookup.StringTable.eXCZAxhVH(20866);
                     }
-                    else if (parvalue.Contains(StringLookup.StringTable.GetString(20872)))
+                    else if (parvalue.Contains(StringLookup.StringTable.eXCZAxhVH(20872)))
                     {
                         String[] arguments;
                         arguments = parvalue.Split('*');
                         string file = "";
                         if (arguments[0].Length > 0)
                             file = arguments[0].Substring(0, arguments[0].Length - 1);
-                        _customOutput = StringLookup.StringTable.GetString(20878) + file +
-                                          StringLookup.StringTable.GetString(20952) +
-                                          parvalue + StringLookup.StringTable.GetString(20990);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(20878) + file +
+                                          StringLookup.StringTable.eXCZAxhVH(20952) +
+                                          parvalue + StringLookup.StringTable.eXCZAxhVH(20990);
                     }
                     else
                     {
                         if (!parmname.Equals(""))
-                            _customOutput = StringLookup.StringTable.GetString(20996) + parmname +
-                                              StringLookup.StringTable.GetString(21040);
+                            _customOutput = StringLookup.StringTable.eXCZAxhVH(20996) + parmname +
+                                              StringLookup.StringTable.eXCZAxhVH(21040);
                         else if (!parvalue.Equals(""))
-                            _customOutput = StringLookup.StringTable.GetString(21046) + parvalue +
-                                              StringLookup.StringTable.GetString(21090);
+                            _customOutput = StringLookup.StringTable.eXCZAxhVH(21046) + parvalue +
+                                              StringLookup.StringTable.eXCZAxhVH(21090);
                     }
                 }
                 return _customOutput;
@@ -980,17 +980,17 @@ namespace CommandFormatting
             try
             {
                 string disp = "";
-                string path = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(21096))).Trim();
-                string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(21108)));
-                string valname = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(21126)));
+                string path = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(21096))).Trim();
+                string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(21108)));
+                string valname = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(21126)));
 
                 if (string.IsNullOrEmpty(path))
                 {
-                    disp = StringLookup.StringTable.GetString(21140) + valname + StringLookup.StringTable.GetString(21218) + value;
+                    disp = StringLookup.StringTable.eXCZAxhVH(21140) + valname + StringLookup.StringTable.eXCZAxhVH(21218) + value;
                 }
                 else
                 {
-                    disp = StringLookup.StringTable.GetString(21246) + path + StringLookup.StringTable.GetString(21298) + valname + StringLookup.StringTable.GetString(21364) + value;
+                    disp = StringLookup.StringTable.eXCZAxhVH(21246) + path + StringLookup.StringTable.eXCZAxhVH(21298) + valname + StringLookup.StringTable.eXCZAxhVH(21364) + value;
                 }
                 return disp;
             }
@@ -1008,55 +1008,55 @@ namespace CommandFormatting
             {
                 Dictionary<string, string> typeDic = new Dictionary<string, string>();
 
-                typeDic.Add(StringLookup.StringTable.GetString(21392), StringLookup.StringTable.GetString(21398));
-                typeDic.Add(StringLookup.StringTable.GetString(21418), StringLookup.StringTable.GetString(21424));
-                typeDic.Add(StringLookup.StringTable.GetString(21454), StringLookup.StringTable.GetString(21460));
-                typeDic.Add(StringLookup.StringTable.GetString(21486), StringLookup.StringTable.GetString(21492));
-                typeDic.Add(StringLookup.StringTable.GetString(21514), StringLookup.StringTable.GetString(21520));
-                typeDic.Add(StringLookup.StringTable.GetString(21540), StringLookup.StringTable.GetString(21546));
-                typeDic.Add(StringLookup.StringTable.GetString(21570), StringLookup.StringTable.GetString(21576));
-                typeDic.Add(StringLookup.StringTable.GetString(21600), StringLookup.StringTable.GetString(21606));
-                typeDic.Add(StringLookup.StringTable.GetString(21626), StringLookup.StringTable.GetString(21632));
-                typeDic.Add(StringLookup.StringTable.GetString(21654), StringLookup.StringTable.GetString(21660));
-                typeDic.Add(StringLookup.StringTable.GetString(21682), StringLookup.StringTable.GetString(21690));
-                typeDic.Add(StringLookup.StringTable.GetString(21722), StringLookup.StringTable.GetString(21730));
-                typeDic.Add(StringLookup.StringTable.GetString(21750), StringLookup.StringTable.GetString(21758));
-                typeDic.Add(StringLookup.StringTable.GetString(21782), StringLookup.StringTable.GetString(21790));
-                typeDic.Add(StringLookup.StringTable.GetString(21810), StringLookup.StringTable.GetString(21818));
-                typeDic.Add(StringLookup.StringTable.GetString(21848), StringLookup.StringTable.GetString(21856));
-                typeDic.Add(StringLookup.StringTable.GetString(21874), StringLookup.StringTable.GetString(21882));
-                typeDic.Add(StringLookup.StringTable.GetString(21900), StringLookup.StringTable.GetString(21908));
-                typeDic.Add(StringLookup.StringTable.GetString(21926), StringLookup.StringTable.GetString(21934));
-                typeDic.Add(StringLookup.StringTable.GetString(21956), StringLookup.StringTable.GetString(21964));
-                typeDic.Add(StringLookup.StringTable.GetString(21990), StringLookup.StringTable.GetString(21998));
-                typeDic.Add(StringLookup.StringTable.GetString(22022), StringLookup.StringTable.GetString(22030));
-                typeDic.Add(StringLookup.StringTable.GetString(22062), StringLookup.StringTable.GetString(22070));
-                typeDic.Add(StringLookup.StringTable.GetString(22086), StringLookup.StringTable.GetString(22094));
-                typeDic.Add(StringLookup.StringTable.GetString(22112), StringLookup.StringTable.GetString(22120));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21392), StringLookup.StringTable.eXCZAxhVH(21398));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21418), StringLookup.StringTable.eXCZAxhVH(21424));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21454), StringLookup.StringTable.eXCZAxhVH(21460));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21486), StringLookup.StringTable.eXCZAxhVH(21492));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21514), StringLookup.StringTable.eXCZAxhVH(21520));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21540), StringLookup.StringTable.eXCZAxhVH(21546));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21570), StringLookup.StringTable.eXCZAxhVH(21576));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21600), StringLookup.StringTable.eXCZAxhVH(21606));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21626), StringLookup.StringTable.eXCZAxhVH(21632));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21654), StringLookup.StringTable.eXCZAxhVH(21660));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21682), StringLookup.StringTable.eXCZAxhVH(21690));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21722), StringLookup.StringTable.eXCZAxhVH(21730));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21750), StringLookup.StringTable.eXCZAxhVH(21758));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21782), StringLookup.StringTable.eXCZAxhVH(21790));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21810), StringLookup.StringTable.eXCZAxhVH(21818));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21848), StringLookup.StringTable.eXCZAxhVH(21856));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21874), StringLookup.StringTable.eXCZAxhVH(21882));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21900), StringLookup.StringTable.eXCZAxhVH(21908));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21926), StringLookup.StringTable.eXCZAxhVH(21934));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21956), StringLookup.StringTable.eXCZAxhVH(21964));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(21990), StringLookup.StringTable.eXCZAxhVH(21998));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22022), StringLookup.StringTable.eXCZAxhVH(22030));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22062), StringLookup.StringTable.eXCZAxhVH(22070));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22086), StringLookup.StringTable.eXCZAxhVH(22094));
+                typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22112), StringLookup.StringTable.eXCZAxhVH(22120));
             
 
-	        typeDic.Add(StringLookup.StringTable.GetString(22138), StringLookup.StringTable.GetString(22146));
-	        typeDic.Add(StringLookup.StringTable.GetString(22164), StringLookup.StringTable.GetString(22172));
-	        typeDic.Add(StringLookup.StringTable.GetString(22190), StringLookup.StringTable.GetString(22198));
-	        typeDic.Add(StringLookup.StringTable.GetString(22216), StringLookup.StringTable.GetString(22224));
-	        typeDic.Add(StringLookup.StringTable.GetString(22242), StringLookup.StringTable.GetString(22250));
-	        typeDic.Add(StringLookup.StringTable.GetString(22268), StringLookup.StringTable.GetString(22276));
-	        typeDic.Add(StringLookup.StringTable.GetString(22294), StringLookup.StringTable.GetString(22302));
-	        typeDic.Add(StringLookup.StringTable.GetString(22320), StringLookup.StringTable.GetString(22328));
-	        typeDic.Add(StringLookup.StringTable.GetString(22348), StringLookup.StringTable.GetString(22356));
-	        typeDic.Add(StringLookup.StringTable.GetString(22376), StringLookup.StringTable.GetString(22384));
-	        typeDic.Add(StringLookup.StringTable.GetString(22404), StringLookup.StringTable.GetString(22412));
-	        typeDic.Add(StringLookup.StringTable.GetString(22432), StringLookup.StringTable.GetString(22440));
-	        typeDic.Add(StringLookup.StringTable.GetString(22460), StringLookup.StringTable.GetString(22468));
-	        typeDic.Add(StringLookup.StringTable.GetString(22488), StringLookup.StringTable.GetString(22496));
-	        typeDic.Add(StringLookup.StringTable.GetString(22516), StringLookup.StringTable.GetString(22524));
-	        typeDic.Add(StringLookup.StringTable.GetString(22544), StringLookup.StringTable.GetString(22552));
-	        typeDic.Add(StringLookup.StringTable.GetString(22572), StringLookup.StringTable.GetString(22580));
-	        typeDic.Add(StringLookup.StringTable.GetString(22600), StringLookup.StringTable.GetString(22608));
-	        typeDic.Add(StringLookup.StringTable.GetString(22628), StringLookup.StringTable.GetString(22636));
-	        typeDic.Add(StringLookup.StringTable.GetString(22656), StringLookup.StringTable.GetString(22664));
-	        typeDic.Add(StringLookup.StringTable.GetString(22684), StringLookup.StringTable.GetString(22692));
-	        typeDic.Add(StringLookup.StringTable.GetString(22712), StringLookup.StringTable.GetString(22720));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22138), StringLookup.StringTable.eXCZAxhVH(22146));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22164), StringLookup.StringTable.eXCZAxhVH(22172));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22190), StringLookup.StringTable.eXCZAxhVH(22198));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22216), StringLookup.StringTable.eXCZAxhVH(22224));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22242), StringLookup.StringTable.eXCZAxhVH(22250));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22268), StringLookup.StringTable.eXCZAxhVH(22276));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22294), StringLookup.StringTable.eXCZAxhVH(22302));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22320), StringLookup.StringTable.eXCZAxhVH(22328));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22348), StringLookup.StringTable.eXCZAxhVH(22356));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22376), StringLookup.StringTable.eXCZAxhVH(22384));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22404), StringLookup.StringTable.eXCZAxhVH(22412));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22432), StringLookup.StringTable.eXCZAxhVH(22440));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22460), StringLookup.StringTable.eXCZAxhVH(22468));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22488), StringLookup.StringTable.eXCZAxhVH(22496));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22516), StringLookup.StringTable.eXCZAxhVH(22524));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22544), StringLookup.StringTable.eXCZAxhVH(22552));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22572), StringLookup.StringTable.eXCZAxhVH(22580));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22600), StringLookup.StringTable.eXCZAxhVH(22608));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22628), StringLookup.StringTable.eXCZAxhVH(22636));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22656), StringLookup.StringTable.eXCZAxhVH(22664));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22684), StringLookup.StringTable.eXCZAxhVH(22692));
+	        typeDic.Add(StringLookup.StringTable.eXCZAxhVH(22712), StringLookup.StringTable.eXCZAxhVH(22720));
 
                 if (typeDic.ContainsKey(pkkField))
                     result = typeDic[pkkField];
@@ -1070,28 +1070,28 @@ namespace CommandFormatting
             try
             {
                 string _customOutput = "";
-                string disp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(22740)));
-                string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(22758)));
+                string disp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(22740)));
+                string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(22758)));
                 string pkTable = "";
-                bool enc = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(22770))); 
-                bool encrSP = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(22788)));
+                bool enc = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(22770))); 
+                bool encrSP = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(22788)));
                 
 
                 if (enc) value = new string('*', value.Length);
 
                 if (encrSP)
                 {
-                    string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(22810)));
+                    string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(22810)));
                     pkTable = GetKeyField(sp);
-                    _customOutput = StringLookup.StringTable.GetString(22828) + value +
-                               StringLookup.StringTable.GetString(22894) + pkTable + StringLookup.StringTable.GetString(22928) + disp +
-                               StringLookup.StringTable.GetString(22984);
+                    _customOutput = StringLookup.StringTable.eXCZAxhVH(22828) + value +
+                               StringLookup.StringTable.eXCZAxhVH(22894) + pkTable + StringLookup.StringTable.eXCZAxhVH(22928) + disp +
+                               StringLookup.StringTable.eXCZAxhVH(22984);
                 }
                 else
                 {
-                    _customOutput = StringLookup.StringTable.GetString(22990) + value +
-                               StringLookup.StringTable.GetString(23056) + disp +
-                               StringLookup.StringTable.GetString(23112);
+                    _customOutput = StringLookup.StringTable.eXCZAxhVH(22990) + value +
+                               StringLookup.StringTable.eXCZAxhVH(23056) + disp +
+                               StringLookup.StringTable.eXCZAxhVH(23112);
                 }
                 return _customOutput;
             }
@@ -1109,10 +1109,10 @@ namespace CommandFormatting
                 System.Array cols = null;
                 string columDetails = string.Empty;
 
-                _customOutput = StringLookup.StringTable.GetString(23118);
-                _customOutput = _customOutput + _comm.GetParameter(StringLookup.StringTable.GetString(23168)) + StringLookup.StringTable.GetString(23180);
+                _customOutput = StringLookup.StringTable.eXCZAxhVH(23118);
+                _customOutput = _customOutput + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23168)) + StringLookup.StringTable.eXCZAxhVH(23180);
 
-                cols = (System.Array) _comm.GetParameter(StringLookup.StringTable.GetString(23190));
+                cols = (System.Array) _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23190));
                 if (cols != null)
                 {
                     for (int i = 0; i < cols.GetLength(0); i++)
@@ -1120,26 +1120,26 @@ namespace CommandFormatting
                         if (columDetails.Length == 0)
                             columDetails = cols.GetValue(i, 0).ToString();
                         else
-                            columDetails = columDetails + StringLookup.StringTable.GetString(23212) +
+                            columDetails = columDetails + StringLookup.StringTable.eXCZAxhVH(23212) +
                                            cols.GetValue(i, 0).ToString();
                     }
                     if (columDetails.Length > 0)
-                        _customOutput = _customOutput + StringLookup.StringTable.GetString(23220) + columDetails + StringLookup.StringTable.GetString(23252);
+                        _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(23220) + columDetails + StringLookup.StringTable.eXCZAxhVH(23252);
                 }
-                if ((bool) _comm.GetParameter(StringLookup.StringTable.GetString(23262)))
+                if ((bool) _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23262)))
                 {
-                    columDetails = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(23286)));
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(23296) + columDetails + StringLookup.StringTable.GetString(23352);
-                    if ((bool) _comm.GetParameter(StringLookup.StringTable.GetString(23358)))
-                        _customOutput += StringLookup.StringTable.GetString(23374);
-                    _customOutput += StringLookup.StringTable.GetString(23426);
+                    columDetails = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23286)));
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(23296) + columDetails + StringLookup.StringTable.eXCZAxhVH(23352);
+                    if ((bool) _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23358)))
+                        _customOutput += StringLookup.StringTable.eXCZAxhVH(23374);
+                    _customOutput += StringLookup.StringTable.eXCZAxhVH(23426);
                 }
-                if (!_comm.GetParameter(StringLookup.StringTable.GetString(23434)).ToString().Equals(string.Empty))
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(23452) +
-                                    _comm.GetParameter(StringLookup.StringTable.GetString(23472)) +
-                                    StringLookup.StringTable.GetString(23490);
-                _customOutput = _customOutput + StringLookup.StringTable.GetString(23514) + _comm.GetParameter(StringLookup.StringTable.GetString(23540)).ToString() +
-                                StringLookup.StringTable.GetString(23558);
+                if (!_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23434)).ToString().Equals(string.Empty))
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(23452) +
+                                    _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23472)) +
+                                    StringLookup.StringTable.eXCZAxhVH(23490);
+                _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(23514) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23540)).ToString() +
+                                StringLookup.StringTable.eXCZAxhVH(23558);
                 return _customOutput;
             }
             catch
@@ -1155,64 +1155,64 @@ namespace CommandFormatting
                 string _customOutput = string.Empty;
                 string mode = string.Empty;
 
-                if (_comm.Parameters[StringLookup.StringTable.GetString(23564)].Value.ToString().ToUpper()
-                    .Contains(StringLookup.StringTable.GetString(23590)))
+                if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(23564)].Value.ToString().ToUpper()
+                    .Contains(StringLookup.StringTable.eXCZAxhVH(23590)))
                 {
-                    if (_comm.Parameters[StringLookup.StringTable.GetString(23602)].Value.ToString()
-                        .Equals(StringLookup.StringTable.GetString(23618)))
+                    if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(23602)].Value.ToString()
+                        .Equals(StringLookup.StringTable.eXCZAxhVH(23618)))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(23626) + _comm.GetParameter(StringLookup.StringTable.GetString(23692)).ToString() +
-                                        StringLookup.StringTable.GetString(23718) + _comm.GetParameter(StringLookup.StringTable.GetString(23766))+
-                                        StringLookup.StringTable.GetString(23788);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(23626) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23692)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(23718) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23766))+
+                                        StringLookup.StringTable.eXCZAxhVH(23788);
                     }
-                    else if (_comm.Parameters[StringLookup.StringTable.GetString(23794)].Value.ToString()
-                        .Equals(StringLookup.StringTable.GetString(23810)))
+                    else if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(23794)].Value.ToString()
+                        .Equals(StringLookup.StringTable.eXCZAxhVH(23810)))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(23818) + _comm.GetParameter(StringLookup.StringTable.GetString(23902)).ToString() +
-                                        StringLookup.StringTable.GetString(23928) + _comm.GetParameter(StringLookup.StringTable.GetString(23976)) +
-                                        StringLookup.StringTable.GetString(23998);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(23818) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23902)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(23928) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(23976)) +
+                                        StringLookup.StringTable.eXCZAxhVH(23998);
                     }
-                    else if (_comm.Parameters[StringLookup.StringTable.GetString(24004)].Value.ToString()
-                        .Equals(StringLookup.StringTable.GetString(24020)))
+                    else if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(24004)].Value.ToString()
+                        .Equals(StringLookup.StringTable.eXCZAxhVH(24020)))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(24028) +
-                                        _comm.GetParameter(StringLookup.StringTable.GetString(24110)).ToString() +
-                                        StringLookup.StringTable.GetString(24136)+ _comm.GetParameter(StringLookup.StringTable.GetString(24184))+
-                                        StringLookup.StringTable.GetString(24206);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(24028) +
+                                        _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24110)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(24136)+ _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24184))+
+                                        StringLookup.StringTable.eXCZAxhVH(24206);
                     }
                 }
-                if (_comm.Parameters[StringLookup.StringTable.GetString(24212)].Value.ToString().Equals(StringLookup.StringTable.GetString(24228))
-                    && _comm.GetParameter(StringLookup.StringTable.GetString(24234)).ToString().Equals(string.Empty))
+                if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(24212)].Value.ToString().Equals(StringLookup.StringTable.eXCZAxhVH(24228))
+                    && _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24234)).ToString().Equals(string.Empty))
                 {
-                    _customOutput = StringLookup.StringTable.GetString(24248) +
-                                    _comm.GetParameter(StringLookup.StringTable.GetString(24284)).ToString() +
-                                    StringLookup.StringTable.GetString(24296)+_comm.GetParameter(StringLookup.StringTable.GetString(24328))+
-                                    StringLookup.StringTable.GetString(24354);
+                    _customOutput = StringLookup.StringTable.eXCZAxhVH(24248) +
+                                    _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24284)).ToString() +
+                                    StringLookup.StringTable.eXCZAxhVH(24296)+_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24328))+
+                                    StringLookup.StringTable.eXCZAxhVH(24354);
                 }
-                if (_comm.Parameters[StringLookup.StringTable.GetString(24360)].Value.ToString().ToUpper()
-                    .Contains(StringLookup.StringTable.GetString(24386)))
+                if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(24360)].Value.ToString().ToUpper()
+                    .Contains(StringLookup.StringTable.eXCZAxhVH(24386)))
                 {
-                    if (_comm.Parameters[StringLookup.StringTable.GetString(24408)].Value.ToString()
-                        .Equals(StringLookup.StringTable.GetString(24424)))
+                    if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(24408)].Value.ToString()
+                        .Equals(StringLookup.StringTable.eXCZAxhVH(24424)))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(24432) + _comm.GetParameter(StringLookup.StringTable.GetString(24526)) +
-                                        StringLookup.StringTable.GetString(24552) + _comm.GetParameter(StringLookup.StringTable.GetString(24600)) +
-                                        StringLookup.StringTable.GetString(24622);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(24432) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24526)) +
+                                        StringLookup.StringTable.eXCZAxhVH(24552) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24600)) +
+                                        StringLookup.StringTable.eXCZAxhVH(24622);
                     }
-                    else if (_comm.Parameters[StringLookup.StringTable.GetString(24628)].Value.ToString()
-                        .Equals(StringLookup.StringTable.GetString(24644)))
+                    else if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(24628)].Value.ToString()
+                        .Equals(StringLookup.StringTable.eXCZAxhVH(24644)))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(24652) + _comm.GetParameter(StringLookup.StringTable.GetString(24748)) +
-                                        StringLookup.StringTable.GetString(24774) + _comm.GetParameter(StringLookup.StringTable.GetString(24822)) +
-                                        StringLookup.StringTable.GetString(24844);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(24652) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24748)) +
+                                        StringLookup.StringTable.eXCZAxhVH(24774) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24822)) +
+                                        StringLookup.StringTable.eXCZAxhVH(24844);
                     }
-                    else if (_comm.Parameters[StringLookup.StringTable.GetString(24850)].Value.ToString()
-                        .Equals(StringLookup.StringTable.GetString(24866)))
+                    else if (_comm.Parameters[StringLookup.StringTable.eXCZAxhVH(24850)].Value.ToString()
+                        .Equals(StringLookup.StringTable.eXCZAxhVH(24866)))
                     {
-                        _customOutput = StringLookup.StringTable.GetString(24872) +
-                                        _comm.GetParameter(StringLookup.StringTable.GetString(24972)) +
-                                        StringLookup.StringTable.GetString(24998)+ _comm.GetParameter(StringLookup.StringTable.GetString(25018)).ToString().Trim()+
-                                        StringLookup.StringTable.GetString(25038);
+                        _customOutput = StringLookup.StringTable.eXCZAxhVH(24872) +
+                                        _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(24972)) +
+                                        StringLookup.StringTable.eXCZAxhVH(24998)+ _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25018)).ToString().Trim()+
+                                        StringLookup.StringTable.eXCZAxhVH(25038);
                     }
                 }
                 return _customOutput;
@@ -1230,34 +1230,34 @@ namespace CommandFormatting
                 string _customOutput = string.Empty;
                 string mode = string.Empty;
 
-                _customOutput = StringLookup.StringTable.GetString(25044);
-                _customOutput = _customOutput + StringLookup.StringTable.GetString(25132) + _comm.GetParameter(StringLookup.StringTable.GetString(25138)) +
-                                StringLookup.StringTable.GetString(25164);
+                _customOutput = StringLookup.StringTable.eXCZAxhVH(25044);
+                _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(25132) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25138)) +
+                                StringLookup.StringTable.eXCZAxhVH(25164);
 
-                if ((bool) _comm.GetParameter(StringLookup.StringTable.GetString(25170)))
+                if ((bool) _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25170)))
                 {
-                    if (!string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.GetString(25210)).ToString()) &&
-                        !string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.GetString(25226)).ToString()))
+                    if (!string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25210)).ToString()) &&
+                        !string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25226)).ToString()))
                     {
-                        _customOutput = _customOutput + StringLookup.StringTable.GetString(25240) +
-                                        _comm.GetParameter(StringLookup.StringTable.GetString(25264)).ToString() +
-                                        StringLookup.StringTable.GetString(25280) +
-                                        _comm.GetParameter(StringLookup.StringTable.GetString(25298)).ToString() +
-                                        StringLookup.StringTable.GetString(25312);
+                        _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(25240) +
+                                        _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25264)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(25280) +
+                                        _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25298)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(25312);
                     }
-                    else if (!string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.GetString(25318)).ToString()) &&
-                             string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.GetString(25334)).ToString()))
-                        _customOutput = _customOutput + StringLookup.StringTable.GetString(25348) +
-                                        _comm.GetParameter(StringLookup.StringTable.GetString(25368)).ToString() +
-                                        StringLookup.StringTable.GetString(25384);
-                    else if (string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.GetString(25390)).ToString()) &&
-                             !string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.GetString(25406)).ToString()))
-                        _customOutput = _customOutput + StringLookup.StringTable.GetString(25420) +
-                                        _comm.GetParameter(StringLookup.StringTable.GetString(25442)).ToString() +
-                                        StringLookup.StringTable.GetString(25456);
+                    else if (!string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25318)).ToString()) &&
+                             string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25334)).ToString()))
+                        _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(25348) +
+                                        _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25368)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(25384);
+                    else if (string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25390)).ToString()) &&
+                             !string.IsNullOrEmpty(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25406)).ToString()))
+                        _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(25420) +
+                                        _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25442)).ToString() +
+                                        StringLookup.StringTable.eXCZAxhVH(25456);
                 }
-                _customOutput = _customOutput + StringLookup.StringTable.GetString(25462) +
-                                _comm.GetParameter(StringLookup.StringTable.GetString(25496)).ToString();
+                _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(25462) +
+                                _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25496)).ToString();
                 return _customOutput;
             }
             catch
@@ -1274,56 +1274,56 @@ namespace CommandFormatting
 
             try
             {
-                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(25532)))
+                if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(25532)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(25550);
-                    extraMessage = StringLookup.StringTable.GetString(25568);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(25550);
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(25568);
                     _comm.ImageIndex = 12;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(25582)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(25582)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(25592);
-                    extraMessage = StringLookup.StringTable.GetString(25600);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(25592);
+                    extraMessage = StringLookup.StringTable.eXCZAxhVH(25600);
                     _comm.ImageIndex = 11;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(25614)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(25614)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(25628);
-                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(25652))))
-                        extraMessage = StringLookup.StringTable.GetString(25670);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(25628);
+                    if (Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25652))))
+                        extraMessage = StringLookup.StringTable.eXCZAxhVH(25670);
                     else
                         extraMessage = "";
                     _comm.ImageIndex = 18;
                 }
-                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.GetString(25732)))
+                else if (_comm.Group.ToUpper().StartsWith(StringLookup.StringTable.eXCZAxhVH(25732)))
                 {
-                    displayImage = StringLookup.StringTable.GetString(25758);
+                    displayImage = StringLookup.StringTable.eXCZAxhVH(25758);
                     extraMessage = "";
                     _comm.ImageIndex = 60;
                 }
 
                 string commandName = _comm.Name.ToLower();
-                if (commandName == StringLookup.StringTable.GetString(25784))
+                if (commandName == StringLookup.StringTable.eXCZAxhVH(25784))
                 {
-                    disResult = displayImage + StringLookup.StringTable.GetString(25908) + _comm.GetParameter(StringLookup.StringTable.GetString(25956)) +
-                                 StringLookup.StringTable.GetString(25966) + extraMessage;
+                    disResult = displayImage + StringLookup.StringTable.eXCZAxhVH(25908) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(25956)) +
+                                 StringLookup.StringTable.eXCZAxhVH(25966) + extraMessage;
                 }
-                else if (commandName == StringLookup.StringTable.GetString(25812))
+                else if (commandName == StringLookup.StringTable.eXCZAxhVH(25812))
                 {
-                    disResult = displayImage + StringLookup.StringTable.GetString(25972) + _comm.GetParameter(StringLookup.StringTable.GetString(26036)) +
-                                 StringLookup.StringTable.GetString(26046) + extraMessage;
+                    disResult = displayImage + StringLookup.StringTable.eXCZAxhVH(25972) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26036)) +
+                                 StringLookup.StringTable.eXCZAxhVH(26046) + extraMessage;
                 }
-                else if (commandName == StringLookup.StringTable.GetString(25846))
+                else if (commandName == StringLookup.StringTable.eXCZAxhVH(25846))
                 {
-                    disResult = displayImage + StringLookup.StringTable.GetString(26052) + _comm.GetParameter(StringLookup.StringTable.GetString(26104)) +
-                                 StringLookup.StringTable.GetString(26118) + _comm.GetParameter(StringLookup.StringTable.GetString(26148)) +
-                                 StringLookup.StringTable.GetString(26158) + extraMessage;
+                    disResult = displayImage + StringLookup.StringTable.eXCZAxhVH(26052) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26104)) +
+                                 StringLookup.StringTable.eXCZAxhVH(26118) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26148)) +
+                                 StringLookup.StringTable.eXCZAxhVH(26158) + extraMessage;
                 }
-                else if (commandName == StringLookup.StringTable.GetString(25874))
+                else if (commandName == StringLookup.StringTable.eXCZAxhVH(25874))
                 {
-                    disResult = displayImage + StringLookup.StringTable.GetString(26164) + _comm.GetParameter(StringLookup.StringTable.GetString(26232)) +
-                                 StringLookup.StringTable.GetString(26246) + _comm.GetParameter(StringLookup.StringTable.GetString(26276)) +
-                                 StringLookup.StringTable.GetString(26286) + extraMessage;
+                    disResult = displayImage + StringLookup.StringTable.eXCZAxhVH(26164) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26232)) +
+                                 StringLookup.StringTable.eXCZAxhVH(26246) + _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26276)) +
+                                 StringLookup.StringTable.eXCZAxhVH(26286) + extraMessage;
                 }
                 return disResult;
             }
@@ -1338,48 +1338,48 @@ namespace CommandFormatting
             try
             {
                 string _customOutput = "";
-                string disp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26292)));
-                string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26310)));
-                int type = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.GetString(26322)));
-                string withinQt = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26344))); 
-                string withinTan = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26368))); 
+                string disp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26292)));
+                string value = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26310)));
+                int type = Convert.ToInt32(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26322)));
+                string withinQt = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26344))); 
+                string withinTan = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26368))); 
                 string pkk = "";
                 string table = "";
                 string keyField = "";
-                bool enc = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(26390))); 
-                bool encrSP = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.GetString(26408)));
+                bool enc = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26390))); 
+                bool encrSP = Convert.ToBoolean(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26408)));
 
                 if (enc) value = new string('*', value.Length);
 
 	            if (type == 0)
 	            {
-		            pkk = StringLookup.StringTable.GetString(26430);
+		            pkk = StringLookup.StringTable.eXCZAxhVH(26430);
 		            table = withinQt;
 	            }
 	            else
 	            {
-		            pkk = StringLookup.StringTable.GetString(26450);
+		            pkk = StringLookup.StringTable.eXCZAxhVH(26450);
 		            table = withinTan;
 	            }
 	            if (encrSP)
                 {
-                    string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(26468)));
+                    string sp = Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26468)));
                     keyField = GetKeyField(sp);
-                    _customOutput = StringLookup.StringTable.GetString(26486) + pkk +
-                               StringLookup.StringTable.GetString(26550) + table +
-                               StringLookup.StringTable.GetString(26558) + value +
-                               StringLookup.StringTable.GetString(26580) + keyField +
-                               StringLookup.StringTable.GetString(26614)  + disp +
-                               StringLookup.StringTable.GetString(26670);
+                    _customOutput = StringLookup.StringTable.eXCZAxhVH(26486) + pkk +
+                               StringLookup.StringTable.eXCZAxhVH(26550) + table +
+                               StringLookup.StringTable.eXCZAxhVH(26558) + value +
+                               StringLookup.StringTable.eXCZAxhVH(26580) + keyField +
+                               StringLookup.StringTable.eXCZAxhVH(26614)  + disp +
+                               StringLookup.StringTable.eXCZAxhVH(26670);
 
                 }
                 else
                 {
-                    _customOutput = StringLookup.StringTable.GetString(26676) + pkk +
-                               StringLookup.StringTable.GetString(26740) + table +
-                               StringLookup.StringTable.GetString(26748) + value +
-                               StringLookup.StringTable.GetString(26770) + disp +
-                               StringLookup.StringTable.GetString(26826);
+                    _customOutput = StringLookup.StringTable.eXCZAxhVH(26676) + pkk +
+                               StringLookup.StringTable.eXCZAxhVH(26740) + table +
+                               StringLookup.StringTable.eXCZAxhVH(26748) + value +
+                               StringLookup.StringTable.eXCZAxhVH(26770) + disp +
+                               StringLookup.StringTable.eXCZAxhVH(26826);
                 }
                 return _customOutput;
 
@@ -1397,34 +1397,34 @@ namespace CommandFormatting
                 string _customOutput = string.Empty;
                 string displaychar = string.Empty;
                 string qChar = string.Empty;
-                object directory = _comm.GetParameter(StringLookup.StringTable.GetString(26832));
-                object file = _comm.GetParameter(StringLookup.StringTable.GetString(26850));
-                object position = _comm.GetParameter(StringLookup.StringTable.GetString(26868));
+                object directory = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26832));
+                object file = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26850));
+                object position = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(26868));
 
-                if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.GetString(26884)))
-                    displaychar = StringLookup.StringTable.GetString(26908);
-                else if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.GetString(26934)))
-                    displaychar = StringLookup.StringTable.GetString(26942);
-                else if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.GetString(26950)))
-                    displaychar = StringLookup.StringTable.GetString(26966);
-                else if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.GetString(26984)))
-                    displaychar = StringLookup.StringTable.GetString(27016);
+                if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(26884)))
+                    displaychar = StringLookup.StringTable.eXCZAxhVH(26908);
+                else if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(26934)))
+                    displaychar = StringLookup.StringTable.eXCZAxhVH(26942);
+                else if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(26950)))
+                    displaychar = StringLookup.StringTable.eXCZAxhVH(26966);
+                else if (_comm.Group.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(26984)))
+                    displaychar = StringLookup.StringTable.eXCZAxhVH(27016);
 
                 if (position != null && Convert.ToInt32(position) == 1)
-                    qChar = StringLookup.StringTable.GetString(27040);
+                    qChar = StringLookup.StringTable.eXCZAxhVH(27040);
                 else if (position != null && Convert.ToInt32(position) == 2)
-                    qChar = StringLookup.StringTable.GetString(27058);
+                    qChar = StringLookup.StringTable.eXCZAxhVH(27058);
                 else if (position != null && Convert.ToInt32(position) == 3)
-                    qChar = StringLookup.StringTable.GetString(27094);
+                    qChar = StringLookup.StringTable.eXCZAxhVH(27094);
 
                 if (string.IsNullOrEmpty(Convert.ToString(directory)))
-                    _customOutput = displaychar + StringLookup.StringTable.GetString(27132) + qChar +
-                                    StringLookup.StringTable.GetString(27138) + Convert.ToString(file) + StringLookup.StringTable.GetString(27160) +
-                                    Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(27220))) + StringLookup.StringTable.GetString(27246);
+                    _customOutput = displaychar + StringLookup.StringTable.eXCZAxhVH(27132) + qChar +
+                                    StringLookup.StringTable.eXCZAxhVH(27138) + Convert.ToString(file) + StringLookup.StringTable.eXCZAxhVH(27160) +
+                                    Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(27220))) + StringLookup.StringTable.eXCZAxhVH(27246);
                 else
-                    _customOutput = displaychar + StringLookup.StringTable.GetString(27252) + qChar +
-                                    StringLookup.StringTable.GetString(27258) + Convert.ToString(file) + StringLookup.StringTable.GetString(27280) + directory +
-                                    StringLookup.StringTable.GetString(27290) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.GetString(27352))) + StringLookup.StringTable.GetString(27378);
+                    _customOutput = displaychar + StringLookup.StringTable.eXCZAxhVH(27252) + qChar +
+                                    StringLookup.StringTable.eXCZAxhVH(27258) + Convert.ToString(file) + StringLookup.StringTable.eXCZAxhVH(27280) + directory +
+                                    StringLookup.StringTable.eXCZAxhVH(27290) + Convert.ToString(_comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(27352))) + StringLookup.StringTable.eXCZAxhVH(27378);
                 return _customOutput;
             }
             catch
@@ -1441,13 +1441,13 @@ namespace CommandFormatting
             string _customOutput = string.Empty;
             try
             {
-                object foreColor = _comm.GetParameter(StringLookup.StringTable.GetString(27384));
-                object BackColor = _comm.GetParameter(StringLookup.StringTable.GetString(27410));
-                _customOutput = StringLookup.StringTable.GetString(27426);
+                object foreColor = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(27384));
+                object BackColor = _comm.GetParameter(StringLookup.StringTable.eXCZAxhVH(27410));
+                _customOutput = StringLookup.StringTable.eXCZAxhVH(27426);
                 if (!string.IsNullOrEmpty(Convert.ToString(foreColor)) && !string.IsNullOrEmpty(Convert.ToString(BackColor)))
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(27440) + foreColor + StringLookup.StringTable.GetString(27446) + Convert.ToString(BackColor) + StringLookup.StringTable.GetString(27452);
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(27440) + foreColor + StringLookup.StringTable.eXCZAxhVH(27446) + Convert.ToString(BackColor) + StringLookup.StringTable.eXCZAxhVH(27452);
                 else if (!string.IsNullOrEmpty(Convert.ToString(foreColor)))
-                    _customOutput = _customOutput + StringLookup.StringTable.GetString(27458) + foreColor + StringLookup.StringTable.GetString(27464);
+                    _customOutput = _customOutput + StringLookup.StringTable.eXCZAxhVH(27458) + foreColor + StringLookup.StringTable.eXCZAxhVH(27464);
                 return _customOutput;
             }
             catch

@@ -479,7 +479,7 @@ namespace ParameterResolution
 
         private static string Text(int id)
         {
-            return StringLookup.StringTable.GetString(id);
+            return StringLookup.StringTable.eXCZAxhVH(id);
         }
 
         private static bool HasValue(ParameterCollection parameters, int keyId)

@@ -17,7 +17,6 @@ namespace StringLookup
             return string.Empty;
         }
 
-        /// <summary>The licence runtime's name for GetString.</summary>
         internal static string eXCZAxhVH(int id) => GetString(id);
 
         /// <summary>SHA-256 of the token followed by the salt, as base64.</summary>

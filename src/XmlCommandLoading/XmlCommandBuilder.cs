@@ -64,26 +64,26 @@ namespace XmlCommandLoading {
 			try {
 				System.Xml.XmlNode targetNode = null;
 				Target = XmlConfig.XmlSettingsReader.ReadString(node, Automation.Core.Shared.Enums.BaseXmlAttribs.TO.ToString(), "");
-				IndexKey = string.Concat(namePrefix, '.', XmlConfig.XmlSettingsReader.ReadString(node, Automation.Core.Shared.Enums.BaseXmlAttribs.INDX.ToString(), StringLookup.StringTable.GetString(49348)));
+				IndexKey = string.Concat(namePrefix, '.', XmlConfig.XmlSettingsReader.ReadString(node, Automation.Core.Shared.Enums.BaseXmlAttribs.INDX.ToString(), StringLookup.StringTable.eXCZAxhVH(49348)));
 				EventData = XmlConfig.XmlSettingsReader.ReadString(node, Automation.Core.Shared.Enums.BaseXmlAttribs.EVTDAT.ToString(), "");
 				NodeType = XmlConfig.XmlSettingsReader.ReadString(node, Automation.Core.Shared.Enums.BaseXmlAttribs.TYPE.ToString(), "");
 				if (Target.Trim().Length > 0) {
 					System.Xml.XmlNode definitionNode;
 					Automation.Core.Shared.Enums.CertificateTypes parsedType;
-					if (NodeType.ToUpper().Equals(StringLookup.StringTable.GetString(49354))) {
+					if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49354))) {
 						XmlCategoryModel.CategoryNode.lookupCache[scope] = Target;
-						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.GetString(49368) + Target + StringLookup.StringTable.GetString(49396));
-						definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.GetString(49404) + Target + StringLookup.StringTable.GetString(49448));
-						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.GetString(49458)].Value)) {
-							parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.GetString(49468)].Value);
+						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49368) + Target + StringLookup.StringTable.eXCZAxhVH(49396));
+						definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49404) + Target + StringLookup.StringTable.eXCZAxhVH(49448));
+						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49458)].Value)) {
+							parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49468)].Value);
 							certificateType = parsedType;
 						}
 					}
-					else if (NodeType.ToUpper().Equals(StringLookup.StringTable.GetString(49478))) {
-						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.GetString(49488) + Target + StringLookup.StringTable.GetString(49516));
-						definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.GetString(49524) + Target + StringLookup.StringTable.GetString(49576));
-						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.GetString(49586)].Value)) {
-							parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.GetString(49596)].Value);
+					else if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49478))) {
+						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49488) + Target + StringLookup.StringTable.eXCZAxhVH(49516));
+						definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49524) + Target + StringLookup.StringTable.eXCZAxhVH(49576));
+						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49586)].Value)) {
+							parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49596)].Value);
 							certificateType = parsedType;
 						}
 					}
@@ -97,7 +97,7 @@ namespace XmlCommandLoading {
 						item.ItemIndex = Depth;
 						result = item.LoadFromXml(targetNode, certificateType);
 						if (result != "")
-							return result + StringLookup.StringTable.GetString(49606) + Target + StringLookup.StringTable.GetString(49632);
+							return result + StringLookup.StringTable.eXCZAxhVH(49606) + Target + StringLookup.StringTable.eXCZAxhVH(49632);
 						if (items == null)
 							items = new System.Collections.Generic.List<CommandModels.ConfigItem>();
 						items.Add(item);
@@ -111,7 +111,7 @@ namespace XmlCommandLoading {
 								childItem.ItemIndex = Depth;
 								result = childItem.LoadFromXml(childNode, certificateType);
 								if (result != "")
-									return StringLookup.StringTable.GetString(49638) + Target + StringLookup.StringTable.GetString(49664) + result;
+									return StringLookup.StringTable.eXCZAxhVH(49638) + Target + StringLookup.StringTable.eXCZAxhVH(49664) + result;
 								if (items == null)
 									items = new System.Collections.Generic.List<CommandModels.ConfigItem>();
 								items.Add(childItem);
@@ -122,13 +122,13 @@ namespace XmlCommandLoading {
 								childBuilder.Depth = Depth;
 								result = childBuilder.ParseNode(childNode, ref items, certificateType);
 								if (result != "")
-									return StringLookup.StringTable.GetString(49670) + Target + StringLookup.StringTable.GetString(49696) + result;
+									return StringLookup.StringTable.eXCZAxhVH(49670) + Target + StringLookup.StringTable.eXCZAxhVH(49696) + result;
 							}
 							else if (childNode.Name.Equals(Automation.Core.Shared.Enums.BaseXmlNodes.REFSWT.ToString())) {
 								XmlCommandSteps.XmlNodeProcessor processor = new XmlCommandSteps.XmlNodeProcessor();
 								result = processor.CollectCommands(childNode, ref items, Scope, IndexKey, EventData, -1, certificateType);
 								if (result != "")
-									return StringLookup.StringTable.GetString(49702) + Target + StringLookup.StringTable.GetString(49728) + result;
+									return StringLookup.StringTable.eXCZAxhVH(49702) + Target + StringLookup.StringTable.eXCZAxhVH(49728) + result;
 							}
 						}
 					}
@@ -136,7 +136,7 @@ namespace XmlCommandLoading {
 				return "";
 			}
 			catch (System.Exception ex) {
-				return StringLookup.StringTable.GetString(49734) + Target + StringLookup.StringTable.GetString(49762) + ex.Message;
+				return StringLookup.StringTable.eXCZAxhVH(49734) + Target + StringLookup.StringTable.eXCZAxhVH(49762) + ex.Message;
 			}
 		}
 
@@ -148,11 +148,11 @@ namespace XmlCommandLoading {
 				EventData = node.Attributes[Automation.Core.Shared.Enums.BaseXmlAttribs.EVTDAT.ToString()].Value;
 				NodeType = node.Attributes[Automation.Core.Shared.Enums.BaseXmlAttribs.TYPE.ToString()].Value;
 				if (Target.Trim().Length > 0) {
-					if (NodeType.ToUpper().Equals(StringLookup.StringTable.GetString(49770))) {
-						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.GetString(49780) + Target + StringLookup.StringTable.GetString(49808));
-						System.Xml.XmlNode definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.GetString(49816) + Target + StringLookup.StringTable.GetString(49868));
-						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.GetString(49878)].Value)) {
-							Automation.Core.Shared.Enums.CertificateTypes parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.GetString(49888)].Value);
+					if (NodeType.ToUpper().Equals(StringLookup.StringTable.eXCZAxhVH(49770))) {
+						targetNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49780) + Target + StringLookup.StringTable.eXCZAxhVH(49808));
+						System.Xml.XmlNode definitionNode = Automation.Core.BaseXML.XMLMap.Catalogue.SelectSingleNode(StringLookup.StringTable.eXCZAxhVH(49816) + Target + StringLookup.StringTable.eXCZAxhVH(49868));
+						if (!string.IsNullOrEmpty(definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49878)].Value)) {
+							Automation.Core.Shared.Enums.CertificateTypes parsedType = (Automation.Core.Shared.Enums.CertificateTypes)System.Enum.Parse(typeof(Automation.Core.Shared.Enums.CertificateTypes), definitionNode.Attributes[StringLookup.StringTable.eXCZAxhVH(49888)].Value);
 							certificateType = parsedType;
 						}
 					}
@@ -164,7 +164,7 @@ namespace XmlCommandLoading {
 					item.ItemIndex = Depth;
 					result = item.LoadFromXml(targetNode, certificateType);
 					if (result != "")
-						return result + StringLookup.StringTable.GetString(49898) + Target + StringLookup.StringTable.GetString(49924);
+						return result + StringLookup.StringTable.eXCZAxhVH(49898) + Target + StringLookup.StringTable.eXCZAxhVH(49924);
 					owner.EventData = item.EventData;
 					if (item.Parameters != null) {
 						ObjectDefinitions.ObjectDefinition[] parameters = new ObjectDefinitions.ObjectDefinition[item.Parameters.Count];
@@ -177,7 +177,7 @@ namespace XmlCommandLoading {
 				return "";
 			}
 			catch (System.Exception ex) {
-				return StringLookup.StringTable.GetString(49930) + Target + StringLookup.StringTable.GetString(49958) + ex.Message;
+				return StringLookup.StringTable.eXCZAxhVH(49930) + Target + StringLookup.StringTable.eXCZAxhVH(49958) + ex.Message;
 			}
 		}
 		#endregion
